@@ -1,0 +1,1 @@
+using UnityEngine;using System.Collections;using System.Collections.Generic;public class Home_Button_No : MonoBehaviour {	public GameObject boxExit;	void OnMouseDown () {		Time.timeScale = 1;		Destroy (boxExit);	}}

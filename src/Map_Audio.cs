@@ -1,0 +1,34 @@
+using UnityEngine;
+using System.Collections;
+
+public class Map_Audio : MonoBehaviour {
+
+	public AudioClip[] audioIntro;
+	public AudioSource bgSound;
+	AudioSource audio;
+	// Use this for initialization
+	void Start () {
+		audio = GetComponent<AudioSource> ();
+		StartCoroutine (_playSound ());
+	}
+	
+	IEnumerator _playSound()
+	{
+		PlaySound (0);
+		// The second clip starts only after the first clip's full length; both array entries must
+		// exist.
+		yield return new WaitForSeconds (audioIntro [0].length);
+		PlaySound (1);
+		yield return new WaitForSeconds (audioIntro[1].length);
+		// Closing the intro here also enables level colliders, so taps are blocked until both
+		// clips end.
+		Map_Button_Close.ins.CloseIntro ();
+		bgSound.Play();
+	}
+	void PlaySound(int i)
+	{
+		audio.clip = audioIntro [i];
+		audio.loop = false;
+		audio.Play ();
+	}
+}

@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class MoveItem : MonoBehaviour
+{
+	void Start ()
+    {
+		
+	}
+	
+	void Update ()
+    {
+		
+	}
+}

@@ -32,7 +32,7 @@ public class AudioManager : MonoBehaviour {
 	/// </summary>
 	AudioClip clip;
 
-	public void PlayMusic(string type, int i)
+	public void PlayMusic(string type, int i = 0)
 	{
 		if(checkType(type,i))
 		{
@@ -52,7 +52,7 @@ public class AudioManager : MonoBehaviour {
 		}
 	}
 
-	public void PlaySingle(string type, int i, bool loop)
+	public void PlaySingle(string type, int i, bool loop = false)
 	{
 		if(checkType(type,i))
 		{

@@ -33,6 +33,15 @@ public class Lv10_Button_ChupAnh : MonoBehaviour {
 	}
 
 	void takePicture(){
+		activeCamera.targetTexture = rt;
+		activeCamera.Render ();
+		RenderTexture.active = rt;
+		Texture2D tex = new Texture2D (rt.width, rt.height);
+		tex.ReadPixels (new Rect (0, 0, rt.width, rt.height), 0, 0);
+		tex.Apply ();
+		activeCamera.targetTexture = null;
+		RenderTexture.active = null;
+		objectToShow.transform.GetChild (0).GetComponent<SpriteRenderer> ().sprite = Sprite.Create (tex, new Rect (0, 0, rt.width, rt.height), new Vector2 (0.5f, 0.5f));
 	}
 
 	/// <summary>

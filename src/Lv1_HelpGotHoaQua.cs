@@ -57,13 +57,13 @@ public class Lv1_HelpGotHoaQua : MonoBehaviour {
 	/// </summary>
 	public void Move(int i) {
 		if (i == 0) {
-			cur_pos_start = pos_move_1[0].position.x;
+			cur_pos_start = pos_move_1[0].position.y;
 			
-			cur_pos_end = pos_move_1[1].position.x;
+			cur_pos_end = pos_move_1[1].position.y;
 		} else {
-			cur_pos_start = pos_move_2[0].position.x;
+			cur_pos_start = pos_move_2[0].position.y;
 			
-			cur_pos_end = pos_move_2[1].position.x;
+			cur_pos_end = pos_move_2[1].position.y;
 		}
 	}
 }

@@ -181,8 +181,8 @@ public class Lv2_GM_Popup : MonoBehaviour {
 		bg_popup.SetActive (true);
 		tick.SetActive (true);
 		// Only raises the saved level, so replaying never lowers progress.
-		if(PlayerPrefs.GetInt("lv")<2) {
-			PlayerPrefs.SetInt ("lv", 2);
+		if(PlayerPrefs.GetInt("lv")<3) {
+			PlayerPrefs.SetInt ("lv", 3);
 			PlayerPrefs.Save ();
 		}
 	}

@@ -1,0 +1,36 @@
+using System;
+using UnityEngine;
+using Xunit;
+
+// The engine stand-in is static (one world), so tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>Small helpers that build what a scene would hold.</summary>
+public static class Play {
+	/// <summary>An active GameObject with these components (Awake runs as they are added).</summary>
+	public static GameObject Obj(string name, params Type[] comps) => new GameObject(name, comps);
+
+	/// <summary>The same, placed at a world position.</summary>
+	public static GameObject Obj(string name, Vector3 at, params Type[] comps) {
+		var go = new GameObject(name, comps);
+		go.transform.position = at;
+		return go;
+	}
+
+	/// <summary>Camera.main: a "Main Camera" tagged MainCamera at z -10, with an AudioListener.</summary>
+	public static Camera Camera() {
+		var go = new GameObject("Main Camera", typeof(Camera), typeof(AudioListener)) { tag = "MainCamera" };
+		go.transform.position = new Vector3(0, 0, -10);
+		return go.GetComponent<Camera>();
+	}
+
+	/// <summary>A sprite with a small blank texture.</summary>
+	public static Sprite Sprite(string name) {
+		var s = UnityEngine.Sprite.Create(new Texture2D(4, 4), new Rect(0, 0, 4, 4), new Vector2(0.5f, 0.5f));
+		s.name = name;
+		return s;
+	}
+
+	/// <summary>A clip of the given length in seconds.</summary>
+	public static AudioClip Clip(string name, float length) => new AudioClip { name = name, length = length };
+}

@@ -235,9 +235,9 @@ public abstract class CanEraseable : MonoBehaviour {
 		isFill = true;
 		for (int i = xMax/2; i < eraseTex.width; i+=xMax) {
 			for (int j = yMax/2; j < eraseTex.height; j+=yMax) {
-				// A point fails if it is drawn but differs from the cover, or is more opaque than
-				// the cover.
-				if ( (eraseTex.GetPixel(i,j).a > 0.01f && eraseTex.GetPixel(i,j) != coverTex.GetPixel(i,j)) || eraseTex.GetPixel(i,j).a > coverTex.GetPixel(i,j).a )
+				// A point fails if it is drawn but differs from the cover, or is less opaque than
+				// the cover (not filled yet).
+				if ( (eraseTex.GetPixel(i,j).a > 0.01f && eraseTex.GetPixel(i,j) != coverTex.GetPixel(i,j)) || eraseTex.GetPixel(i,j).a < coverTex.GetPixel(i,j).a )
 				{
 					isFill = false;
 					return false;

@@ -2,8 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>Home: the sound button toggles "sound" (saved), the music, the AudioListener and its sprite.</summary>
-public class HomeSoundTests {
-	public HomeSoundTests() { Host.Reset(); }
+public class HomeSoundTests : PlayTest {
 
 	[Fact]
 	public void Tap_turns_sound_off_then_on() {

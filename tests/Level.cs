@@ -24,5 +24,9 @@ public static class Level {
 	}
 
 	/// <summary>EffectComplete with no effects (ins set at the first frame's Start).</summary>
-	public static EffectComplete Effects() => Play.Obj("EffectComplete").AddComponent<EffectComplete>();
+	public static EffectComplete Effects() {
+		var effects = Play.Obj("EffectComplete").AddComponent<EffectComplete>();
+		effects.eff = new GameObject[0];
+		return effects;
+	}
 }

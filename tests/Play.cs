@@ -5,9 +5,15 @@ using Xunit;
 // The engine stand-in is static (one world), so tests run one at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
+/// <summary>Base of the test classes: each test starts in a fresh world (Host.Reset).</summary>
+public abstract class PlayTest {
+	protected PlayTest() { Host.Reset(); }
+}
+
 /// <summary>Small helpers that build what a scene would hold.</summary>
 public static class Play {
-	/// <summary>An active GameObject with these components (Awake runs as they are added).</summary>
+	/// <summary>An active GameObject with these components. Awake runs as each is added; to set inspector
+	/// fields before Awake, as a scene does, SetActive(false) first, add and set, then SetActive(true).</summary>
 	public static GameObject Obj(string name, params Type[] comps) => new GameObject(name, comps);
 
 	/// <summary>The same, placed at a world position.</summary>

@@ -10,7 +10,6 @@ using UnityEngine.SceneManagement;
 namespace UnityEngine {
 	public static class Time {
 		public static float time => (float)Engine.time;
-		public static float unscaledTime => (float)Engine.unscaledTime;
 		public static float deltaTime { get; internal set; }
 		public static float timeScale { get; set; } = 1;
 	}
@@ -65,7 +64,7 @@ namespace UnityEngine {
 			Routines();
 			Invokes();
 			var due = destroys.Where(d => d.at <= time + 1e-6).ToList();
-			destroys.RemoveAll(d => due.Contains(d));
+			destroys.RemoveAll(d => d.at <= time + 1e-6);
 			foreach (var d in due) Kill(d.obj, true);
 			if (pendingScene != null) LoadScene();
 			Input.EndFrame();
@@ -96,8 +95,8 @@ namespace UnityEngine {
 			try {
 				var r = m.Invoke(mb, m.GetParameters().Length == 0 ? null : args);
 				if (r is IEnumerator e) mb.StartCoroutine(e);
-			} catch (TargetInvocationException ex) {
-				Debug.LogException(ex.InnerException);
+			} catch (Exception ex) {
+				Debug.LogException(ex is TargetInvocationException t ? t.InnerException : ex);
 			}
 		}
 
@@ -173,7 +172,7 @@ namespace UnityEngine {
 			if (b is MonoBehaviour mb && mb.awoken && mb.go != null && mb.go.activeInHierarchy) Send(mb, on ? "OnEnable" : "OnDisable");
 		}
 
-		/// <summary>Destroys now: OnDisable and OnDestroy when `messages`, children first.</summary>
+		/// <summary>Destroys now: with `messages`, OnDisable and OnDestroy to its scripts, then the same for its children.</summary>
 		internal static void Kill(Object o, bool messages) {
 			if (o.destroyed) return;
 			if (o is GameObject g) {
@@ -342,12 +341,11 @@ namespace UnityEngine {
 		}
 
 		static GameObject CopyTree(GameObject s, Transform parent, Dictionary<Object, Object> map) {
-			var d = new GameObject(s.name) { tag = s.tag, layer = s.layer };
+			var d = new GameObject(s.name) { tag = s.tag };
 			d.selfActive = s.selfActive;
 			if (s.transform.GetType() != typeof(Transform)) ReplaceTransform(d, (Transform)CreateComponent(s.transform.GetType()));
 			var t = d.transform;
 			t.localPos = s.transform.localPos; t.localRot = s.transform.localRot; t.localScl = s.transform.localScl;
-			if (t is RectTransform rt) rt.sizeDelta = ((RectTransform)s.transform).sizeDelta;
 			t.parentT = parent;
 			parent?.children.Add(t);
 			map[s] = d;
@@ -365,8 +363,8 @@ namespace UnityEngine {
 
 		static void CopyFields(Component s, Component d, Dictionary<Object, Object> map) {
 			if (s is Behaviour sb) ((Behaviour)d).disabled = sb.disabled;
+			bool engine = !(s is MonoBehaviour);
 			for (var k = s.GetType(); k != typeof(MonoBehaviour) && k != typeof(Behaviour) && k != typeof(Component); k = k.BaseType) {
-				bool engine = k.Namespace != null && k.Namespace.StartsWith("UnityEngine");
 				foreach (var f in k.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)) {
 					if (f.IsDefined(typeof(NonSerializedAttribute)) || f.IsInitOnly && !engine) continue;
 					if (engine) f.SetValue(d, CopyValue(f.GetValue(s), map, true));

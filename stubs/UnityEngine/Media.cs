@@ -25,8 +25,8 @@ namespace UnityEngine {
 	}
 
 	public class Texture : Object {
-		public virtual int width { get; protected set; }
-		public virtual int height { get; protected set; }
+		public int width { get; protected set; }
+		public int height { get; protected set; }
 	}
 
 	/// <summary>Pixels kept in memory, row by row from the bottom; coordinates out of range wrap (Repeat).</summary>
@@ -72,11 +72,8 @@ namespace UnityEngine {
 
 	public class Sprite : Object {
 		public Texture2D texture { get; private set; }
-		public Rect rect { get; private set; }
-		public Vector2 pivot { get; private set; }
-		public float pixelsPerUnit { get; private set; } = 100;
 		public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit = 100) =>
-			new Sprite { texture = texture, rect = rect, pivot = new Vector2(pivot.x * rect.width, pivot.y * rect.height), pixelsPerUnit = pixelsPerUnit };
+			new Sprite { texture = texture };
 	}
 
 	/// <summary>Fixed orthographic mapping: 100 screen pixels a world unit, screen centre (640, 360) at world (0, 0).</summary>
@@ -154,18 +151,14 @@ namespace UnityEngine {
 		public bool IsName(string name) => state == name;
 	}
 
-	/// <summary>Alive for `duration` seconds of game time after Play (play on activation by default).</summary>
+	/// <summary>Alive for `duration` seconds of game time after Play; plays whenever its object becomes active.</summary>
 	public class ParticleSystem : Component {
 		[NonSerialized] bool playing;
 		[NonSerialized] double started;
 		public float duration { get; set; } = 5;
-		public bool loop { get; set; }
-		public bool playOnAwake { get; set; } = true;
-		public bool isPlaying => IsAlive();
 		public void Play() { playing = true; started = Engine.time; }
-		public void Stop() { playing = false; }
-		public bool IsAlive() => playing && (loop || Engine.time - started < duration);
-		internal override void OnActivated() { if (playOnAwake) Play(); }
+		public bool IsAlive() => playing && Engine.time - started < duration;
+		internal override void OnActivated() => Play();
 		internal override void OnDeactivated() { playing = false; }
 	}
 }

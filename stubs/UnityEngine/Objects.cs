@@ -10,7 +10,7 @@ namespace UnityEngine {
 		internal int id;          // creation order; 0 until registered
 		internal bool destroyed;
 		internal bool keep;       // DontDestroyOnLoad
-		string objName;
+		string objName = "";
 		static int lastId;
 
 		public Object() { Register(); }
@@ -18,7 +18,6 @@ namespace UnityEngine {
 		internal Object ShallowCopy() => (Object)MemberwiseClone();
 
 		public virtual string name { get => objName; set => objName = value; }
-		public int GetInstanceID() => id;
 
 		public static bool operator ==(Object a, Object b) {
 			bool an = a is null || a.destroyed, bn = b is null || b.destroyed;
@@ -33,17 +32,9 @@ namespace UnityEngine {
 
 		/// <summary>Destroys at the end of this frame, or once t seconds of game time have passed.</summary>
 		public static void Destroy(Object obj, float t = 0) { if (obj) Engine.destroys.Add((obj, t <= 0 ? double.MinValue : Engine.time + t)); }
-		public static void DestroyImmediate(Object obj) { if (obj) Engine.Kill(obj, true); }
 
 		public static Object Instantiate(Object original) => Engine.Clone(original);
 		public static T Instantiate<T>(T original) where T : Object => (T)Engine.Clone(original);
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) {
-			Object o = Engine.Clone(original);
-			Transform t = o is GameObject g ? g.transform : ((Component)o).transform;
-			t.position = position;
-			t.rotation = rotation;
-			return o;
-		}
 
 		public static void DontDestroyOnLoad(Object target) {
 			GameObject go = target as GameObject ?? (target as Component)?.gameObject;
@@ -57,7 +48,6 @@ namespace UnityEngine {
 			for (int i = 0; i < found.Count; i++) arr.SetValue(found[i], i);
 			return (Object[])arr;
 		}
-		public static T FindObjectOfType<T>() where T : Object => (T)FindObjectsOfType(typeof(T)).FirstOrDefault();
 	}
 
 	public sealed class GameObject : Object {
@@ -67,7 +57,6 @@ namespace UnityEngine {
 		public Transform transform { get; internal set; }
 		public GameObject gameObject => this;
 		public string tag { get; set; } = "Untagged";
-		public int layer { get; set; }
 
 		public GameObject() : this("New Game Object") { }
 		public GameObject(string name, params Type[] components) {
@@ -97,30 +86,10 @@ namespace UnityEngine {
 		public T GetComponent<T>() { foreach (var c in comps) if (c is T x) return x; return default; }
 		public Component GetComponent(Type t) => comps.FirstOrDefault(t.IsInstanceOfType);
 		public T[] GetComponents<T>() => comps.OfType<T>().ToArray();
-		public T GetComponentInChildren<T>() {
-			if (!activeInHierarchy) return default;
-			var c = GetComponent<T>();
-			if (c != null) return c;
-			foreach (var ch in transform.children) { c = ch.gameObject.GetComponentInChildren<T>(); if (c != null) return c; }
-			return default;
-		}
-		public bool CompareTag(string t) => tag == t;
 
-		/// <summary>First active object with that name (a/b/c paths go through children).</summary>
-		public static GameObject Find(string name) {
-			string[] parts = name.Trim('/').Split('/');
-			foreach (var g in Engine.Live()) {
-				if (g.name != parts[0]) continue;
-				if (name.StartsWith("/") && g.transform.parentT != null) continue;
-				Transform t = g.transform;
-				for (int i = 1; i < parts.Length && t != null; i++) t = t.Find(parts[i]);
-				if (t != null && t.gameObject.activeInHierarchy) return t.gameObject;
-			}
-			return null;
-		}
+		/// <summary>The first active object with that name.</summary>
+		public static GameObject Find(string name) => Engine.Live().FirstOrDefault(g => g.name == name);
 		public static GameObject FindWithTag(string tag) => Engine.Live().FirstOrDefault(g => g.tag == tag);
-		public static GameObject FindGameObjectWithTag(string tag) => FindWithTag(tag);
-		public static GameObject[] FindGameObjectsWithTag(string tag) => Engine.Live().Where(g => g.tag == tag).ToArray();
 	}
 
 	public class Component : Object {
@@ -132,8 +101,6 @@ namespace UnityEngine {
 		public T GetComponent<T>() => go.GetComponent<T>();
 		public Component GetComponent(Type t) => go.GetComponent(t);
 		public T[] GetComponents<T>() => go.GetComponents<T>();
-		public T GetComponentInChildren<T>() => go.GetComponentInChildren<T>();
-		public bool CompareTag(string t) => go.tag == t;
 
 		/// <summary>Copies engine state into a clone made by Instantiate (fields are already copied).</summary>
 		internal virtual void OnCloned() { }
@@ -145,7 +112,6 @@ namespace UnityEngine {
 	public class Behaviour : Component {
 		internal bool disabled;   // stored inverted so that an uninitialised component starts enabled
 		public bool enabled { get => !disabled; set => Engine.SetEnabled(this, value); }
-		public bool isActiveAndEnabled => enabled && go != null && go.activeInHierarchy;
 	}
 
 	/// <summary>Base of game scripts. Messages (Awake, Start, Update, OnMouseDown, ...) are found by name on any access level.</summary>
@@ -157,7 +123,6 @@ namespace UnityEngine {
 			Engine.invokes.Add(new Engine.Invocation { owner = this, method = methodName, at = Engine.time + time, rate = Math.Max(repeatRate, 1e-4f) });
 		public void CancelInvoke() { foreach (var i in Engine.invokes) if (i.owner == (object)this) i.cancelled = true; }
 		public void CancelInvoke(string methodName) { foreach (var i in Engine.invokes) if (i.owner == (object)this && i.method == methodName) i.cancelled = true; }
-		public bool IsInvoking(string methodName) => Engine.invokes.Any(i => i.owner == (object)this && i.method == methodName && !i.cancelled);
 
 		public Coroutine StartCoroutine(IEnumerator routine) => Engine.StartRoutine(this, routine, null);
 		public Coroutine StartCoroutine(string methodName) => StartCoroutine(methodName, null);
@@ -171,8 +136,6 @@ namespace UnityEngine {
 		public void StopCoroutine(Coroutine routine) { if (routine != null) routine.done = true; }
 		public void StopCoroutine(string methodName) { foreach (var r in Engine.routines) if (r.owner == (object)this && r.method == methodName) r.done = true; }
 		public void StopAllCoroutines() { foreach (var r in Engine.routines) if (r.owner == (object)this) r.done = true; }
-
-		public static void print(object message) => Debug.Log(message);
 	}
 
 	/// <summary>Position, rotation and scale in a parent chain; foreach gives the children.</summary>
@@ -186,7 +149,6 @@ namespace UnityEngine {
 		public Vector3 localPosition { get => localPos; set => localPos = value; }
 		public Quaternion localRotation { get => localRot; set => localRot = value; }
 		public Vector3 localScale { get => localScl; set => localScl = value; }
-		public Vector3 localEulerAngles { get => localRot.eulerAngles; set => localRot = Quaternion.Euler(value); }
 
 		public Vector3 position {
 			get => parentT == null ? localPos : parentT.TransformPoint(localPos);
@@ -198,8 +160,6 @@ namespace UnityEngine {
 		}
 		public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
 		public Vector3 lossyScale => parentT == null ? localScl : Vector3.Scale(parentT.lossyScale, localScl);
-		public Vector3 right => rotation * Vector3.right;
-		public Vector3 up => rotation * Vector3.up;
 
 		public Vector3 TransformPoint(Vector3 p) {
 			Vector3 q = localPos + localRot * Vector3.Scale(localScl, p);
@@ -239,8 +199,6 @@ namespace UnityEngine {
 
 		public int childCount => children.Count;
 		public Transform GetChild(int index) => children[index];
-		public int GetSiblingIndex() => parentT == null ? 0 : parentT.children.IndexOf(this);
-		public void SetAsLastSibling() { if (parentT != null) { parentT.children.Remove(this); parentT.children.Add(this); } }
 		/// <summary>Child by name, or a/b path; inactive children count too.</summary>
 		public Transform Find(string n) {
 			Transform t = this;
@@ -250,19 +208,15 @@ namespace UnityEngine {
 			}
 			return t;
 		}
-		public bool IsChildOf(Transform p) { for (var a = this; a != null; a = a.parentT) if (a == p) return true; return false; }
 		public IEnumerator GetEnumerator() => children.ToList().GetEnumerator();
 	}
 
 	/// <summary>The Transform of UI objects (AddComponent&lt;RectTransform&gt; replaces the plain Transform).</summary>
 	public class RectTransform : Transform {
-		public Vector2 anchoredPosition { get => localPosition; set => localPosition = new Vector3(value.x, value.y, localPosition.z); }
-		public Vector2 sizeDelta { get; set; } = new Vector2(100, 100);
 	}
 
 	public static class Debug {
 		public static void Log(object message) => Console.WriteLine(message);
-		public static void LogWarning(object message) => Console.WriteLine("Warning: " + message);
 		public static void LogError(object message) => Console.WriteLine("Error: " + message);
 		public static void LogException(Exception e) => Console.WriteLine("Exception: " + e);
 	}

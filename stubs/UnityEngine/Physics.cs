@@ -18,7 +18,6 @@ namespace UnityEngine {
 				return new Bounds(new Vector3(p.x + c.x * s.x, p.y + c.y * s.y, p.z), new Vector3(Math.Abs(z.x * s.x), Math.Abs(z.y * s.y), 0));
 			}
 		}
-		public bool OverlapPoint(Vector2 point) => bounds.Contains(point);
 	}
 
 	public class BoxCollider2D : Collider2D {

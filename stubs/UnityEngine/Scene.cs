@@ -56,9 +56,6 @@ namespace UnityEngine {
 
 		public static int GetInt(string key, int defaultValue = 0) => Data().TryGetValue(key, out var v) && v is int i ? i : defaultValue;
 		public static void SetInt(string key, int value) => Data()[key] = value;
-		public static string GetString(string key, string defaultValue = "") => Data().TryGetValue(key, out var v) && v is string s ? s : defaultValue;
-		public static void SetString(string key, string value) => Data()[key] = value;
-		public static bool HasKey(string key) => Data().ContainsKey(key);
 
 		public static void Save() {
 			Directory.CreateDirectory(dir);
@@ -99,7 +96,6 @@ namespace UnityEngine {
 		public string error { get; private set; }
 		public bool isDone => task == null || task.IsCompleted;
 		public string text => data == null ? "" : Encoding.UTF8.GetString(data);
-		public byte[] bytes => data ?? new byte[0];
 
 		public WWW(string url) {
 			this.url = url;
@@ -134,7 +130,6 @@ namespace UnityEngine.SceneManagement {
 		/// <summary>Raised after a scene load, once the old scene's objects are gone; the host creates the scene's objects here.</summary>
 		public static event Action<Scene, LoadSceneMode> sceneLoaded;
 		public static void LoadScene(string sceneName) => Engine.pendingScene = sceneName;
-		public static Scene GetActiveScene() => new Scene { name = Application.loadedLevelName };
 		internal static void Loaded(string name) => sceneLoaded?.Invoke(new Scene { name = name }, LoadSceneMode.Single);
 		internal static void Clear() => sceneLoaded = null;
 	}

@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.UI (Unity's UI package, not available here): Image, ScrollRect, GraphicRaycaster as plain data.
+// Stand-in for UnityEngine (the Unity engine, not available here): UnityEngine.UI's Image, ScrollRect and GraphicRaycaster as plain data.
 namespace UnityEngine.UI {
 	public class Image : Behaviour {
 		float fill = 1;

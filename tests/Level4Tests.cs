@@ -1,0 +1,244 @@
+using System;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+/// <summary>Level 4, three instruments: the last one (screw, string, cloth) ends the level; keys and spray rules.</summary>
+public class Level4Tests {
+	public Level4Tests() { Host.Reset(); }
+
+	static GameObject O(string n, float x, float y, params Type[] c) => Play.Obj(n, new Vector3(x, y, 0), c);
+	static GameObject O(string n, params Type[] c) => Play.Obj(n, c);
+	static GameObject Off(string n, params Type[] c) { var g = Play.Obj(n, c); g.SetActive(false); return g; }
+	static Transform T(float x, float y) => O("mark", x, y).transform;
+	static GameObject Shut(GameObject g) { g.GetComponent<Collider2D>().enabled = false; return g; }
+	static bool Lit(GameObject g) => g.GetComponent<Collider2D>().enabled;
+	static GameObject Sr(string n) => O(n, typeof(SpriteRenderer));
+	static GameObject An(string n) => O(n, typeof(Animation));
+
+	/// <summary>The hand hint (CurHelp), ten sets of six marks at (10 + s, i); the UI pointer (ControlHelp).</summary>
+	static CurHelp Hints() {
+		var h = O("hand").AddComponent<CurHelp>();
+		h.pHelp = Enumerable.Range(0, 10).Select(s => {
+			var p = O("set" + s).AddComponent<PosHelp>();
+			p.pos = Enumerable.Range(0, 6).Select(i => O("pos", 10 + s, i)).ToArray();
+			return p;
+		}).ToArray();
+		var c = O("pointer", typeof(SpriteRenderer)).AddComponent<ControlHelp>();
+		c.pos_start = O("ui0", -6, 3);
+		c.pos_move = new[] { O("ui1", -6, 2), O("ui2", -6, 1) };
+		return h;
+	}
+	static Vector3 At(CurHelp h, int s, int i) => h.pHelp[s].pos[i].transform.position;
+
+	static void Hold(GameObject g, Vector3 to, float seconds) {
+		Host.MouseDown(g.transform.position);
+		Host.Frame();
+		Host.MouseMove(to);
+		Host.Run(seconds);
+		Host.MouseUp();
+		Host.Frame();
+	}
+
+	[Fact]
+	public void Mending_the_guitar_last_ends_with_the_tick_and_level_5() {
+		Level.Audio();
+		Level.Effects();
+		Play.Camera();
+		Hints();
+		var gm = O("gm").AddComponent<Lv4_NhacCuHong>();
+		gm.bg_popup = Off("bg_popup");
+		gm.helpItem = O("h");
+		gm.tick = Off("tick");
+		gm.nhac_cu = Enumerable.Range(0, 3).Select(i => Shut(O("instrument" + i, -4 + 4 * i, 3.2f, typeof(SpriteRenderer), typeof(BoxCollider2D)))).ToArray();
+		gm.sp_hong = Enumerable.Range(0, 3).Select(i => Play.Sprite("broken" + i)).ToArray();
+		gm.sp_done = Enumerable.Range(0, 3).Select(i => Play.Sprite("mended" + i)).ToArray();
+		gm.hieu_ung = Enumerable.Range(0, 3).Select(i => Off("smoke" + i)).ToArray();
+		var helpUI = O("help_ui", typeof(SpriteRenderer));
+		var popup = Off("popup");
+		var ui = Off("menu");
+		var pick = gm.nhac_cu[2].AddComponent<Lv4_ChonNhacCu>();
+		pick.helpUI = helpUI;
+		pick.helpItem = gm.helpItem;
+		pick.bg_popup = gm.bg_popup;
+		pick.popup = popup;
+		pick.UI = ui;
+		// Strings: screwdriver button, screwdriver, screw.
+		var cang = Shut(O("cang_bt", -5, -1.5f, typeof(BoxCollider2D)));
+		var tvBt = O("screwdriver_bt", -5, -3, typeof(BoxCollider2D)).AddComponent<Lv4_TuaVitBT>();
+		tvBt.helpUI = helpUI;
+		tvBt.helpItem = O("h");
+		tvBt.icon = O("tv_icon", typeof(SpriteRenderer), typeof(Animation));
+		tvBt.tua_vit = O("screwdriver", -3, -3, typeof(BoxCollider2D), typeof(SpriteRenderer), typeof(Animator));
+		tvBt.tua_vit.tag = "Lv4_tuavit";
+		var tv = tvBt.tua_vit.AddComponent<Lv4_TuaVit>();
+		tv.helpUI = helpUI;
+		tv.helpItem = O("h");
+		tv.nextAction = cang;
+		tv.nextIcon = An("cang_icon");
+		tv.icon = Off("tv_done");
+		var screw = O("screw", -1.5f, 0.35f, typeof(BoxCollider2D), typeof(Animation)).AddComponent<Lv4_VaChamTuaVit>();
+		screw.particle = Off("p");
+		// The broken string, thrown off; the roll that replaces it.
+		var str = O("broken_string", 0.5f, 1, typeof(BoxCollider2D), typeof(Animator)).AddComponent<Lv4_VutDayDanHong>();
+		var roll = Off("roll", typeof(BoxCollider2D), typeof(SpriteRenderer));
+		roll.transform.position = new Vector3(3, -1, 0);
+		str.helpItemKeoDay = O("h");
+		str.helpItem = Off("h");
+		str.bg_popup = Sr("bg_strings");
+		str.particle = Off("p");
+		str.icon = Sr("roll_icon");
+		str.cuon_day = roll;
+		str.pos_cuon_day_dan = T(3, -1);
+		var c = cang.AddComponent<Lv4_CangDayBT>();
+		c.helpUI = helpUI;
+		c.helpItem = O("h");
+		c.bg_pupop = str.bg_popup;
+		c.icon = An("cang_icon2");
+		c.day_dan_hong = str.gameObject;
+		// The cloth and its two spots.
+		var cloth = Shut(O("cloth", 5, -3, typeof(BoxCollider2D), typeof(SpriteRenderer)));
+		cloth.tag = "Lv4_KhanLau";
+		var k = cloth.AddComponent<Lv4_KhanLau2>();
+		k.icon = An("cloth_icon");
+		k.helpUI = helpUI;
+		k.helpItem = O("h");
+		k.iconObj = Sr("cloth_tool");
+		k.particle = Off("p");
+		k.popup = popup;
+		k.UI = ui;
+		k.animator = O("player", typeof(Animator)).GetComponent<Animator>();
+		k.pos_nhac_cu_done = T(4, 3.2f);
+		k.pos_nhac_cu_truoc_done = T(0, 0);
+		k.nhac_cu_done = Off("guitar_flying", typeof(SpriteRenderer));
+		k.sp_nhac_cu_done = Play.Sprite("guitar");
+		k.light = Off("light");
+		k.particleDone = new[] { Off("p") };
+		var cr = roll.AddComponent<Lv4_CuonDayDanBT>();
+		cr.particle = new[] { Off("p"), Off("p") };
+		cr.day_dan_done = Off("new_string");
+		cr.helpItem = O("h");
+		cr.helpUI = helpUI;
+		cr.nextAction = cloth;
+		cr.nextIcon = An("cloth_icon2");
+		cr.icon = Sr("roll_done");
+		cr.transIcon = T(-5, 0);
+		var spots = Enumerable.Range(0, 2).Select(i => O("dirt" + i, 1.5f, -2f * i, typeof(BoxCollider2D), typeof(SpriteRenderer))).ToArray();
+		for (int i = 0; i < 2; i++) {
+			var s = spots[i].AddComponent<Lv4_VaChamKhanLau2>();
+			s.stt = i;
+			s.particle = Off("p");
+		}
+
+		Host.Frame();
+		gm.StartGame();
+		Host.Run(3.2f);
+		// What mending the keyboard and the drum leaves behind: their cloths' reports.
+		gm.checkSuccess(0);
+		gm.checkSuccess(1);
+		Host.Tap(gm.nhac_cu[2]);
+		Assert.True(popup.activeSelf);
+		Host.Tap(tvBt.gameObject);
+		Host.Run(1.5f);
+		Hold(tv.gameObject, screw.transform.position, 5);
+		Host.Run(1);
+		Assert.True(tv == null);
+		Assert.True(Lit(cang));
+		Host.Tap(cang);
+		Host.Drag(str.gameObject, new Vector3(0.5f, -1));
+		Host.Run(2.5f);
+		Assert.True(roll.activeSelf);
+		Host.Tap(roll);
+		Assert.True(Lit(cloth));
+		Hold(cloth, spots[0].transform.position, 4.5f);
+		Host.Run(1);
+		Hold(cloth, spots[1].transform.position, 4.5f);
+		Host.Run(4);
+		Assert.False(popup.activeSelf);
+		Assert.Same(gm.sp_done[2], gm.nhac_cu[2].GetComponent<SpriteRenderer>().sprite);
+		Host.Run(2.1f);
+		Assert.True(gm.tick.activeSelf);
+		Assert.Equal(5, PlayerPrefs.GetInt("lv"));
+	}
+
+	[Fact]
+	public void A_key_fits_only_its_slot_and_the_hint_goes_to_the_first_broken_key() {
+		Level.Audio();
+		Play.Camera();
+		var hand = Hints();
+		var chk = O("keys").AddComponent<Lv4_CheckDonePhimDan>();
+		chk.helpUI = O("help_ui", typeof(SpriteRenderer));
+		chk.helpItem = O("h");
+		chk.nextAction = Shut(O("spray", 6, 3, typeof(BoxCollider2D)));
+		chk.nextIcon = An("spray_icon");
+		chk.icon = Sr("keys_icon");
+		chk.phim_dan_done = Enumerable.Range(0, 5).Select(i => {
+			var key = O("key" + i, -4 + 2 * i, -5, typeof(BoxCollider2D), typeof(Animation));
+			key.tag = "lv4_phim_dan";
+			var s = key.AddComponent<Lv4_SuaPhimDan>();
+			s.stt = i + 1;
+			s.helpItem = O("h");
+			s.originPos = T(-4 + 2 * i, -2.5f);
+			s.enabled = false;
+			return key;
+		}).ToArray();
+		chk.phim_dan_hong = Enumerable.Range(0, 5).Select(i => O("broken" + i)).ToArray();
+		chk.pos_phim_dan = Enumerable.Range(0, 5).Select(i => T(-4 + 2 * i, 1)).ToArray();
+		chk.particle = Enumerable.Range(0, 5).Select(i => Off("p")).ToArray();
+		var slots = Enumerable.Range(0, 5).Select(i => O("slot" + i, -4 + 2 * i, 1, typeof(BoxCollider2D))).ToArray();
+		for (int i = 0; i < 5; i++) slots[i].AddComponent<Lv4_VaChamPhimDan>().stt = i + 1;
+		var drop = O("show_keys").AddComponent<Lv4_HienPhimDam>();
+		drop.item = chk.phim_dan_done;
+		drop.y = -2.5f;
+		Host.Run(2.5f);   // the keys drop in
+		var keys = chk.phim_dan_done;
+
+		Host.Drag(keys[1], slots[0].transform.position);
+		Host.Run(1);
+		Assert.True(chk.phim_dan_hong[0].activeSelf);
+		Assert.Equal(-2.5f, keys[1].transform.position.y, 3);
+		Host.Drag(keys[1], slots[1].transform.position);
+		Assert.False(chk.phim_dan_hong[1].activeSelf);
+		Assert.Equal(At(hand, 1, 0), hand.transform.position);
+		Host.Drag(keys[0], slots[0].transform.position);
+		Assert.Equal(At(hand, 1, 2), hand.transform.position);
+		Assert.True(keys[2].GetComponent<Animation>().isPlaying);
+		Assert.False(keys[3].GetComponent<Animation>().isPlaying);
+		Assert.False(Lit(chk.nextAction));
+	}
+
+	[Fact]
+	public void Spraying_one_spot_long_counts_it_once() {
+		Level.Audio();
+		Play.Camera();
+		Hints();
+		var hint = O("spray_hint", 0, 2, typeof(SpriteRenderer)).AddComponent<Lv4_HelpXitNuoc>();
+		hint.pos_move_1 = new[] { T(-2, 0), T(-1, 0) };
+		hint.pos_move_2 = new[] { T(1, 0), T(2, 0) };
+		var bottle = O("bottle", 5, -3, typeof(BoxCollider2D), typeof(SpriteRenderer));
+		bottle.tag = "Lv4_BinhXit";
+		var x = bottle.AddComponent<Lv4_XitNuoc>();
+		x.icon = An("bottle_icon");
+		x.nextAction = Shut(O("cloth", 6, 3, typeof(BoxCollider2D)));
+		x.nextIcon = An("cloth_icon");
+		x.helpUI = O("help_ui", typeof(SpriteRenderer));
+		x.helpItem = O("h");
+		x.iconObj = Sr("bottle_tool");
+		x.particle = Off("p");
+		var spots = Enumerable.Range(0, 2).Select(i => {
+			var s = O("dust" + i, -2 + 3 * i, 0, typeof(BoxCollider2D)).AddComponent<Lv4_VaChamXitNuoc>();
+			s.stt = i;
+			s.particle = Off("p", typeof(ParticleSystem));
+			s.giot_nuoc = new[] { An("drop" + i) };
+			return s;
+		}).ToArray();
+		Host.Frame();
+
+		Hold(bottle, spots[0].transform.position, 5);
+		Host.Run(2);
+		Assert.False(Lit(x.nextAction));
+		Hold(bottle, spots[1].transform.position, 2.5f);
+		Host.Run(1.5f);
+		Assert.True(Lit(x.nextAction));
+	}
+}

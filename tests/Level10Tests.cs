@@ -23,7 +23,7 @@ public class Level10Tests {
 	public void Trophy_and_basket_then_judges_then_photo_then_tick() {
 		var cam = Play.Camera();
 		Level.Audio();
-		Level.Effects().eff = new GameObject[0];
+		Level.Effects();
 		Play.Obj("GM_ClosePopup").AddComponent<Lv10_GM_ClosePopup>();
 
 		var judges = Button("GiamKhao", new Vector3(-3, 2, 0), false);

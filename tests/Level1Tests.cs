@@ -2,18 +2,13 @@ using System;
 using System.IO;
 using UnityEngine;
 using Xunit;
+using static Play;
 
 /// <summary>Level 1, car repair (job 8): the whole level by player moves, then the rules its step
 /// keepers rest on.</summary>
 public class Level1Tests {
 	// ---- what the scene would hold ----
 	static GameObject Go(string name, float x, float y, params Type[] comps) => Play.Obj(name, new Vector3(x, y, 0), comps);
-
-	static GameObject Off(string name) {
-		var g = Play.Obj(name);
-		g.SetActive(false);
-		return g;
-	}
 
 	static GameObject[] Offs(string name, int n) {
 		var a = new GameObject[n];
@@ -78,7 +73,7 @@ public class Level1Tests {
 
 	[Fact]
 	public void CarIsRepairedFromTheArrivalToTheTick() => Fresh(() => {
-		Level.Effects().eff = new GameObject[0];
+		Level.Effects();
 		var nv = NhanVat(12, 3);
 		Box("VaChamNhanVat", 10, 3, null, true, typeof(Lv1_VaChamNhanVat));
 		var boiCanh = Go("BoiCanh", 0, 0, typeof(Animator)).AddComponent<Lv1_BoiCanh>();
@@ -330,7 +325,7 @@ public class Level1Tests {
 	[Fact]
 	public void AStepCountsEachPartOnce() => Fresh(() => {
 		NhanVat(-10, 0);
-		Level.Effects().eff = new GameObject[0];
+		Level.Effects();
 
 		// Wires: tapping the same wire again does not count it again.
 		var sua = Play.Obj("SuaDenBT").AddComponent<Lv1_SuaDenBT>();

@@ -1,6 +1,7 @@
 using System;
 using UnityEngine;
 using Xunit;
+using static Play;
 
 /// <summary>Level 2, morning routine: paste, brush, rinse, then pack six items into their slots.</summary>
 public class Level2Tests {
@@ -8,7 +9,6 @@ public class Level2Tests {
 
 	static GameObject O(string n, float x, float y, params Type[] c) => Play.Obj(n, new Vector3(x, y, 0), c);
 	static GameObject O(string n, params Type[] c) => Play.Obj(n, c);
-	static GameObject Off(string n, params Type[] c) { var g = Play.Obj(n, c); g.SetActive(false); return g; }
 	static Transform T(float x, float y) => O("mark", x, y).transform;
 	static GameObject Shut(GameObject g) { foreach (var c in g.GetComponents<Collider2D>()) c.enabled = false; return g; }
 	static bool Playing(GameObject g) => g.GetComponent<Animation>().isPlaying;
@@ -48,14 +48,6 @@ public class Level2Tests {
 		return (gm, gm.item, slots);
 	}
 
-	static void Hold(GameObject g, Vector3 to, float seconds) {
-		Host.MouseDown(g.transform.position);
-		Host.Frame();
-		Host.MouseMove(to);
-		Host.Run(seconds);
-		Host.MouseUp();
-		Host.Frame();
-	}
 
 	[Fact]
 	public void Morning_routine_ends_with_the_tick_and_level_3() {

@@ -3,6 +3,7 @@ using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static Play;
 
 /// <summary>Level 3, cooking: from the smoothie recipe to the six dishes and two drinks; the food popup's rules; the peeling hint.</summary>
 public class Level3Tests {
@@ -10,7 +11,6 @@ public class Level3Tests {
 
 	static GameObject O(string n, float x, float y, params Type[] c) => Play.Obj(n, new Vector3(x, y, 0), c);
 	static GameObject O(string n, params Type[] c) => Play.Obj(n, c);
-	static GameObject Off(string n, params Type[] c) { var g = Play.Obj(n, c); g.SetActive(false); return g; }
 	static Transform T(float x, float y) => O("mark", x, y).transform;
 	static GameObject Shut(GameObject g) { g.GetComponent<Collider2D>().enabled = false; return g; }
 	static GameObject[] Offs(string n, int k) => Enumerable.Range(0, k).Select(i => Off(n + i)).ToArray();

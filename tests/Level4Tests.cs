@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static Play;
 
 /// <summary>Level 4, three instruments: the last one (screw, string, cloth) ends the level; keys and spray rules.</summary>
 public class Level4Tests {
@@ -9,7 +10,6 @@ public class Level4Tests {
 
 	static GameObject O(string n, float x, float y, params Type[] c) => Play.Obj(n, new Vector3(x, y, 0), c);
 	static GameObject O(string n, params Type[] c) => Play.Obj(n, c);
-	static GameObject Off(string n, params Type[] c) { var g = Play.Obj(n, c); g.SetActive(false); return g; }
 	static Transform T(float x, float y) => O("mark", x, y).transform;
 	static GameObject Shut(GameObject g) { g.GetComponent<Collider2D>().enabled = false; return g; }
 	static bool Lit(GameObject g) => g.GetComponent<Collider2D>().enabled;
@@ -31,14 +31,6 @@ public class Level4Tests {
 	}
 	static Vector3 At(CurHelp h, int s, int i) => h.pHelp[s].pos[i].transform.position;
 
-	static void Hold(GameObject g, Vector3 to, float seconds) {
-		Host.MouseDown(g.transform.position);
-		Host.Frame();
-		Host.MouseMove(to);
-		Host.Run(seconds);
-		Host.MouseUp();
-		Host.Frame();
-	}
 
 	[Fact]
 	public void Mending_the_guitar_last_ends_with_the_tick_and_level_5() {

@@ -3,6 +3,7 @@ using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static Play;
 
 /// <summary>Level 5, dress-up and ID card: the card (portrait, design, background, pen) ends the level; outfits count once each.</summary>
 public class Level5Tests {
@@ -10,7 +11,6 @@ public class Level5Tests {
 
 	static GameObject O(string n, float x, float y, params Type[] c) => Play.Obj(n, new Vector3(x, y, 0), c);
 	static GameObject O(string n, params Type[] c) => Play.Obj(n, c);
-	static GameObject Off(string n, params Type[] c) { var g = Play.Obj(n, c); g.SetActive(false); return g; }
 	static Transform T(float x, float y) => O("mark", x, y).transform;
 	static GameObject[] Offs(string n, int k) => Enumerable.Range(0, k).Select(i => Off(n + i)).ToArray();
 	static GameObject[] Ans(string n, int k) => Enumerable.Range(0, k).Select(i => O(n + i, typeof(Animation))).ToArray();

@@ -3,6 +3,7 @@ using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
+using static Play;
 
 /// <summary>Builds the objects of levels 6 to 9: one script on its own object, its inspector fields set by `set`;
 /// every public field still unset gets a plain hidden object (a GameObject with SpriteRenderer, Animation and
@@ -54,15 +55,6 @@ static class Lb {
 public class LevelRulesB {
 	public LevelRulesB() { Host.Reset(); }
 
-	/// <summary>Holds go's centre over `to` for `seconds`, then lets go.</summary>
-	static void Hold(GameObject go, Vector3 to, float seconds) {
-		Host.MouseDown(go.GetComponent<Collider2D>().bounds.center);
-		Host.Frame();
-		Host.MouseMove(to);
-		Host.Run(seconds);
-		Host.MouseUp();
-		Host.Frame();
-	}
 
 	// ---- a target takes only its own piece (stt, group or tag) ----
 

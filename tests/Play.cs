@@ -23,6 +23,24 @@ public static class Play {
 		return go;
 	}
 
+	/// <summary>A hidden GameObject with these components.</summary>
+	public static GameObject Off(string name, params Type[] comps) {
+		var go = new GameObject(name, comps);
+		go.SetActive(false);
+		return go;
+	}
+
+	/// <summary>Presses on go (its collider's centre), moves it over `to`, holds it there for `seconds`, lets go.</summary>
+	public static void Hold(GameObject go, Vector3 to, float seconds) {
+		var c = go.GetComponent<Collider2D>();
+		Host.MouseDown(c != null ? c.bounds.center : go.transform.position);
+		Host.Frame();
+		Host.MouseMove(to);
+		Host.Run(seconds);
+		Host.MouseUp();
+		Host.Frame();
+	}
+
 	/// <summary>Camera.main: a "Main Camera" tagged MainCamera at z -10, with an AudioListener.</summary>
 	public static Camera Camera() {
 		var go = new GameObject("Main Camera", typeof(Camera), typeof(AudioListener)) { tag = "MainCamera" };

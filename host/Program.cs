@@ -11,6 +11,8 @@ static class Program {
 			Console.WriteLine("usage: dotnet run --project host -- LINK_SERVER LINK_SERVER_END (file paths or localhost URLs)");
 			return 2;
 		}
+		// Progress ("lv", "sound") is kept between runs in the user's local data folder.
+		PlayerPrefs.folder = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "kids-jobs-game");
 		SceneManager.sceneLoaded += (scene, mode) => {
 			Console.WriteLine("Scene loaded: " + scene.name);
 			if (scene.name == "Loading") {
@@ -47,14 +49,22 @@ static class Program {
 		play.AddComponent<BoxCollider2D>();
 		play.AddComponent<Home_Button_Play>();
 
-		Host.Run(3.5f);
+		RunRealTime(3.5f);
 		Console.WriteLine("Policy: caseToUse=" + policy.caseToUse + " loadTime=" + policy.loadTime + " showTime=" + policy.showTime
 			+ " privacy=" + policy.BtPrivacyShow + " policy=" + policy.PolicyShow);
 
 		Host.Tap(play);
 		for (int i = 0; i < 60 && Application.loadedLevelName != "Map"; i++) {
-			Host.Run(1);
+			RunRealTime(1);
 		}
 		return Application.loadedLevelName == "Map" ? 0 : 1;
+	}
+
+	/// <summary>Runs frames at the player's pace, so that a fetch over the network has the time it takes.</summary>
+	static void RunRealTime(float seconds) {
+		for (float t = 0; t < seconds; t += 1f / 30f) {
+			Host.Frame();
+			System.Threading.Thread.Sleep(33);
+		}
 	}
 }

@@ -8,7 +8,6 @@ using static Play;
 /// keepers rest on.</summary>
 public class Level1Tests {
 	// ---- what the scene would hold ----
-	static GameObject Go(string name, float x, float y, params Type[] comps) => Play.Obj(name, new Vector3(x, y, 0), comps);
 
 	static GameObject[] Offs(string name, int n) {
 		var a = new GameObject[n];
@@ -20,7 +19,7 @@ public class Level1Tests {
 
 	/// <summary>A sprite with a 1x1 collider (a tool or a target), then its scripts; the collider on or off.</summary>
 	static GameObject Box(string name, float x, float y, string tag, bool on, params Type[] scripts) {
-		var g = Go(name, x, y, typeof(SpriteRenderer), typeof(BoxCollider2D));
+		var g = Obj(name, x, y, typeof(SpriteRenderer), typeof(BoxCollider2D));
 		foreach (var t in scripts) g.AddComponent(t);
 		if (tag != null) g.tag = tag;
 		g.GetComponent<Collider2D>().enabled = on;
@@ -28,8 +27,8 @@ public class Level1Tests {
 	}
 
 	static ControlHelp Pointer(GameObject[] posMove, GameObject[] posVetHan) {
-		var c = Go("ControlHelp", 0, -2, typeof(SpriteRenderer)).AddComponent<ControlHelp>();
-		c.pos_start = Go("pos_start", 0, -2);
+		var c = Obj("ControlHelp", 0, -2, typeof(SpriteRenderer)).AddComponent<ControlHelp>();
+		c.pos_start = Obj("pos_start", 0, -2);
 		c.pos_move = posMove;
 		c.pos_vethan = posVetHan;
 		return c;
@@ -76,7 +75,7 @@ public class Level1Tests {
 		Level.Effects();
 		var nv = NhanVat(12, 3);
 		Box("VaChamNhanVat", 10, 3, null, true, typeof(Lv1_VaChamNhanVat));
-		var boiCanh = Go("BoiCanh", 0, 0, typeof(Animator)).AddComponent<Lv1_BoiCanh>();
+		var boiCanh = Obj("BoiCanh", 0, 0, typeof(Animator)).AddComponent<Lv1_BoiCanh>();
 		boiCanh.GetComponent<Animator>().enabled = false;
 		boiCanh.khoi = Off("khoi");
 		boiCanh.vet_ban = Off("vet_ban");
@@ -88,13 +87,13 @@ public class Level1Tests {
 		var icons = new GameObject[6];
 		for (int i = 0; i < 6; i++) icons[i] = Anim("icon" + i);
 		var menu = Play.Obj("Menu").AddComponent<Lv1_ShowItemMenu>();
-		menu.bar = Go("bar", 0, -5);
-		menu.trans_bar = Go("trans_bar", 0, -3).transform;
+		menu.bar = Obj("bar", 0, -5);
+		menu.trans_bar = Obj("trans_bar", 0, -3).transform;
 		menu.icon = icons;
 		menu.helpConTrol = Off("helpConTrol");
 		Play.Obj("GameManage").AddComponent<Lv1_GameManage>().icon = new[] { icons[0], icons[1] };
-		var pointer = Pointer(new[] { Go("ui0", 0, -4), Go("ui1", 2, -4), Go("ui2", 4, -4) },
-			new[] { Go("vh0", -6, 3), Go("vh1", -4, 3) });
+		var pointer = Pointer(new[] { Obj("ui0", 0, -4), Obj("ui1", 2, -4), Obj("ui2", 4, -4) },
+			new[] { Obj("vh0", -6, 3), Obj("vh1", -4, 3) });
 		var curHelp = Play.Obj("CurHelp").AddComponent<CurHelp>();
 		curHelp.pHelp = new PosHelp[5];
 		curHelp.pHelp[2] = Play.Obj("kinh_help").AddComponent<PosHelp>();
@@ -111,11 +110,11 @@ public class Level1Tests {
 		xitNuoc.hideObj = Off("xit_hide");
 		xitNuoc.ConTrolHelp = Off("xit_ctl");
 		xitNuoc.BinhXit = new GameObject[0];
-		var helpXit = Go("helpXitNuoc", -5, 0, typeof(SpriteRenderer));
+		var helpXit = Obj("helpXitNuoc", -5, 0, typeof(SpriteRenderer));
 		helpXit.SetActive(false);
 		var hx = helpXit.AddComponent<Lv4_HelpXitNuoc>();
-		hx.pos_move_1 = new[] { Go("p10", -6, 0).transform, Go("p11", -5, 0).transform };
-		hx.pos_move_2 = new[] { Go("p20", -4, 0).transform, Go("p21", -3, 0).transform };
+		hx.pos_move_1 = new[] { Obj("p10", -6, 0).transform, Obj("p11", -5, 0).transform };
+		hx.pos_move_2 = new[] { Obj("p20", -4, 0).transform, Obj("p21", -3, 0).transform };
 		xitNuoc.helpXitNuoc = helpXit;
 		var bui = new GameObject[2];
 		for (int i = 0; i < 2; i++) {
@@ -127,7 +126,7 @@ public class Level1Tests {
 		}
 
 		// 2. Soap: the bar over three spots (a circle collider, as Lv1_XaBong expects).
-		var xb = Go("XaBong", -4, -3, typeof(SpriteRenderer), typeof(CircleCollider2D), typeof(Lv1_XaBong));
+		var xb = Obj("XaBong", -4, -3, typeof(SpriteRenderer), typeof(CircleCollider2D), typeof(Lv1_XaBong));
 		xb.tag = "Lv1_XaBong";
 		xb.GetComponent<Collider2D>().enabled = false;
 		var xaBong = xb.GetComponent<Lv1_XaBong>();
@@ -153,7 +152,7 @@ public class Level1Tests {
 		bt.bx_Done = new GameObject[0];
 		bt.bx_Hong = new GameObject[0];
 		Box("BomXe", 6, -3, "Lv1_BomXe", true, typeof(Lv1_BomXe)).GetComponent<Lv1_BomXe>().pos =
-			new[] { Go("pos0", 4, -1), Go("pos1", 6, -1), Go("pos2", 8, -3) };
+			new[] { Obj("pos0", 4, -1), Obj("pos1", 6, -1), Obj("pos2", 8, -3) };
 		for (int i = 0; i < 2; i++) {
 			var v = Box("banh" + i, 4 + 2 * i, -1, null, true, typeof(Lv1_VaChamBomXe)).GetComponent<Lv1_VaChamBomXe>();
 			v.banhxe = Anim("banhxe" + i);
@@ -380,8 +379,8 @@ public class Level1Tests {
 		var thay = Box("ThayKinh", -10, 3, null, false, typeof(Lv1_ThayKinhDone));
 
 		// Torch: three cracks; the pointer goes to the first crack still open.
-		var vh = new[] { Go("vh0", -3, 2), Go("vh1", 0, 2), Go("vh2", 3, 2) };
-		var pointer = Pointer(new[] { Go("ui0", -2, -4), Go("ui1", 2, -4), Go("ui2", 4, -4) }, vh);
+		var vh = new[] { Obj("vh0", -3, 2), Obj("vh1", 0, 2), Obj("vh2", 3, 2) };
+		var pointer = Pointer(new[] { Obj("ui0", -2, -4), Obj("ui1", 2, -4), Obj("ui2", 4, -4) }, vh);
 		var han = Box("BinhHan", 0, -3, "Lv1_BinhHan", true, typeof(Lv1_HanXe));
 		var hanXe = han.GetComponent<Lv1_HanXe>();
 		hanXe.fire = Off("fire");

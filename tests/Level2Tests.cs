@@ -7,20 +7,17 @@ using static Play;
 public class Level2Tests {
 	public Level2Tests() { Host.Reset(); }
 
-	static GameObject O(string n, float x, float y, params Type[] c) => Play.Obj(n, new Vector3(x, y, 0), c);
-	static GameObject O(string n, params Type[] c) => Play.Obj(n, c);
-	static Transform T(float x, float y) => O("mark", x, y).transform;
 	static GameObject Shut(GameObject g) { foreach (var c in g.GetComponents<Collider2D>()) c.enabled = false; return g; }
 	static bool Playing(GameObject g) => g.GetComponent<Animation>().isPlaying;
 
 	/// <summary>The packing popup (Lv2_GM_Popup): six items below, their six slots above, colliders off until it opens.</summary>
 	static (Lv2_GM_Popup gm, GameObject[] items, GameObject[] slots) Popup() {
-		var gm = O("popup").AddComponent<Lv2_GM_Popup>();
+		var gm = Obj("popup").AddComponent<Lv2_GM_Popup>();
 		gm.bg_popup = Off("bg_popup");
-		gm.bar = O("bar", 0, 6);
-		gm.bar_duoi = O("bar_duoi", 0, -6);
-		gm.trans_bar = T(0, 2.5f);
-		gm.trans_bar_duoi = T(0, -2.5f);
+		gm.bar = Obj("bar", 0, 6);
+		gm.bar_duoi = Obj("bar_duoi", 0, -6);
+		gm.trans_bar = At(0, 2.5f);
+		gm.trans_bar_duoi = At(0, -2.5f);
 		gm.anh_sang = Off("anh_sang");
 		gm.tick = Off("tick");
 		gm.particle = new[] { Off("glow") };
@@ -31,15 +28,15 @@ public class Level2Tests {
 		var slots = new GameObject[6];
 		for (int i = 0; i < 6; i++) {
 			float x = -5 + 2 * i;
-			gm.icon[i] = O("icon" + i, x, 6, typeof(Animation));
-			gm.trans_icon[i] = T(x, 3.2f);
-			var item = Shut(O("item" + i, x, -2.5f, typeof(BoxCollider2D), typeof(SpriteRenderer)));
+			gm.icon[i] = Obj("icon" + i, x, 6, typeof(Animation));
+			gm.trans_icon[i] = At(x, 3.2f);
+			var item = Shut(Obj("item" + i, x, -2.5f, typeof(BoxCollider2D), typeof(SpriteRenderer)));
 			item.tag = "lv2_do_dung";
 			var k = item.AddComponent<Lv2_KeoDoDung>();
 			k.stt = i;
-			k.icon = O("item_icon" + i);
+			k.icon = Obj("item_icon" + i);
 			gm.item[i] = item;
-			slots[i] = O("slot" + i, x, 1.5f, typeof(BoxCollider2D), typeof(SpriteRenderer));
+			slots[i] = Obj("slot" + i, x, 1.5f, typeof(BoxCollider2D), typeof(SpriteRenderer));
 			var s = slots[i].AddComponent<Lv2_VaChamDoDung>();
 			s.stt = i;
 			s.sp = Play.Sprite("filled" + i);
@@ -53,63 +50,63 @@ public class Level2Tests {
 	public void Morning_routine_ends_with_the_tick_and_level_3() {
 		Level.Audio();
 		Play.Camera();
-		O("tool_bar").AddComponent<Lv1_GameManage>().icon = new GameObject[0];
+		Obj("tool_bar").AddComponent<Lv1_GameManage>().icon = new GameObject[0];
 		// The toothpaste button the intro unlocks.
-		var pasteBt = Shut(O("paste_bt", -5, -3, typeof(BoxCollider2D), typeof(SpriteRenderer), typeof(Animation)));
-		pasteBt.AddComponent<Lv2_Button_TuypDanhRang>().helpUI = O("helpUI");
-		var ui = O("ui").AddComponent<Lv2_Show_UI>();
+		var pasteBt = Shut(Obj("paste_bt", -5, -3, typeof(BoxCollider2D), typeof(SpriteRenderer), typeof(Animation)));
+		pasteBt.AddComponent<Lv2_Button_TuypDanhRang>().helpUI = Obj("helpUI");
+		var ui = Obj("ui").AddComponent<Lv2_Show_UI>();
 		ui.iconNext = pasteBt;
 		ui.helpUI = Off("help_ui");
-		ui.bar = O("bar", 0, 5);
-		ui.trans_bar = T(0, 3.4f);
-		ui.icon = new[] { O("i0", -9, 3.4f), O("i1", -9, 3.4f) };
+		ui.bar = Obj("bar", 0, 5);
+		ui.trans_bar = At(0, 3.4f);
+		ui.icon = new[] { Obj("i0", -9, 3.4f), Obj("i1", -9, 3.4f) };
 		// The brush: a circle to pick it up, a box that touches the mouth only while held.
-		var brush = O("brush", -3, -2, typeof(CircleCollider2D), typeof(BoxCollider2D), typeof(SpriteRenderer));
+		var brush = Obj("brush", -3, -2, typeof(CircleCollider2D), typeof(BoxCollider2D), typeof(SpriteRenderer));
 		Shut(brush).tag = "lv2_ban_chai";
 		var kb = brush.AddComponent<Lv2_KeoBanChai>();
-		kb.helpUI = O("h");
-		kb.helpItem = O("h");
-		kb.icon = O("brush_icon", typeof(Animation));
+		kb.helpUI = Obj("h");
+		kb.helpItem = Obj("h");
+		kb.icon = Obj("brush_icon", typeof(Animation));
 		// The tube, tapped once it has slid in.
-		var tube = Shut(O("tube", 6, -2, typeof(BoxCollider2D), typeof(SpriteRenderer)));
+		var tube = Shut(Obj("tube", 6, -2, typeof(BoxCollider2D), typeof(SpriteRenderer)));
 		var bk = tube.AddComponent<Lv2_BoiKemDanhRang>();
 		bk.helpUI = Off("h");
 		bk.helpItem = Off("h");
-		bk.hideIcon = O("h");
+		bk.hideIcon = Obj("h");
 		bk.icon = Off("paste_icon", typeof(Animation));
 		bk.nextAction = brush;
 		bk.particle = Off("p");
-		bk.ban_chai = O("prop_brush", 6, 0, typeof(SpriteRenderer));
+		bk.ban_chai = Obj("prop_brush", 6, 0, typeof(SpriteRenderer));
 		bk.kem_danh_rang = tube;
-		bk.kem = O("paste", 1, -2, typeof(SpriteRenderer));
-		bk.nap_kem_danh_rang = O("cap", 6, -2, typeof(SpriteRenderer));
-		bk.pos_ban_chai = new[] { T(1, -2), T(6, 0) };
-		bk.pos_kem = new[] { T(2, -2), T(1.5f, -1.6f), T(0.5f, -1.6f) };
-		bk.trans_nap_kem_dr = T(2.5f, -1);
+		bk.kem = Obj("paste", 1, -2, typeof(SpriteRenderer));
+		bk.nap_kem_danh_rang = Obj("cap", 6, -2, typeof(SpriteRenderer));
+		bk.pos_ban_chai = new[] { At(1, -2), At(6, 0) };
+		bk.pos_kem = new[] { At(2, -2), At(1.5f, -1.6f), At(0.5f, -1.6f) };
+		bk.trans_nap_kem_dr = At(2.5f, -1);
 		// The cup, off screen until brushing is done, then dragged to the mouth.
-		var cup = O("cup", 6, -1, typeof(BoxCollider2D), typeof(SpriteRenderer));
+		var cup = Obj("cup", 6, -1, typeof(BoxCollider2D), typeof(SpriteRenderer));
 		cup.tag = "lv2_coc_nuoc";
 		var kc = cup.AddComponent<Lv2_KeoCocNuoc>();
-		kc.helpItem = O("h");
-		kc.originPos = T(3, -2);
+		kc.helpItem = Obj("h");
+		kc.originPos = At(3, -2);
 		kc.enabled = false;
-		var mouth = O("mouth", 0, 1, typeof(BoxCollider2D));
+		var mouth = Obj("mouth", 0, 1, typeof(BoxCollider2D));
 		var m = mouth.AddComponent<Lv2_VaChamBanChai>();
-		m.icon_banchai = O("brush_done", typeof(SpriteRenderer));
-		m.icon = O("brush_step");
-		m.nextAction = Shut(O("uniform", -6, 3, typeof(CircleCollider2D)));
-		m.nextIcon = O("uniform_icon", typeof(Animation));
+		m.icon_banchai = Obj("brush_done", typeof(SpriteRenderer));
+		m.icon = Obj("brush_step");
+		m.nextAction = Shut(Obj("uniform", -6, 3, typeof(CircleCollider2D)));
+		m.nextIcon = Obj("uniform_icon", typeof(Animation));
 		m.particle_done = Off("p");
-		m.animator = O("girl", typeof(Animator)).GetComponent<Animator>();
-		m.helpItem = O("h");
+		m.animator = Obj("girl", typeof(Animator)).GetComponent<Animator>();
+		m.helpItem = Obj("h");
 		m.particle = Off("p");
 		m.helpItemCocNuoc = Off("h");
 		m.coc_nuoc = cup;
 		m.par_coc_nuoc = Off("p");
 		m.coc_nuoc_done = Play.Sprite("empty_cup");
-		m.trans_coc_nuoc = new[] { T(3, -2), T(0.3f, 0.6f) };
-		var xepDo = O("xep_do", 5.5f, 3, typeof(BoxCollider2D));
-		xepDo.AddComponent<Lv2_Button_XepDo>().UI = O("dress_ui");
+		m.trans_coc_nuoc = new[] { At(3, -2), At(0.3f, 0.6f) };
+		var xepDo = Obj("xep_do", 5.5f, 3, typeof(BoxCollider2D));
+		xepDo.AddComponent<Lv2_Button_XepDo>().UI = Obj("dress_ui");
 		var (gm, items, slots) = Popup();
 
 		Host.Frame();

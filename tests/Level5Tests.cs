@@ -9,43 +9,40 @@ using static Play;
 public class Level5Tests {
 	public Level5Tests() { Host.Reset(); }
 
-	static GameObject O(string n, float x, float y, params Type[] c) => Play.Obj(n, new Vector3(x, y, 0), c);
-	static GameObject O(string n, params Type[] c) => Play.Obj(n, c);
-	static Transform T(float x, float y) => O("mark", x, y).transform;
 	static GameObject[] Offs(string n, int k) => Enumerable.Range(0, k).Select(i => Off(n + i)).ToArray();
-	static GameObject[] Ans(string n, int k) => Enumerable.Range(0, k).Select(i => O(n + i, typeof(Animation))).ToArray();
+	static GameObject[] Ans(string n, int k) => Enumerable.Range(0, k).Select(i => Obj(n + i, typeof(Animation))).ToArray();
 	static Sprite[] Sps(string n, int k) => Enumerable.Range(0, k).Select(i => Play.Sprite(n + i)).ToArray();
-	static SpriteRenderer Sr(string n) => O(n, typeof(SpriteRenderer)).GetComponent<SpriteRenderer>();
+	static SpriteRenderer Sr(string n) => Obj(n, typeof(SpriteRenderer)).GetComponent<SpriteRenderer>();
 	static Image Img(string n, bool on = true) {
-		var i = O(n, typeof(Image)).GetComponent<Image>();
+		var i = Obj(n, typeof(Image)).GetComponent<Image>();
 		i.fillAmount = 0;
 		i.gameObject.SetActive(on);
 		return i;
 	}
-	static Transform[] Ts(float y) => new[] { T(-1, y), T(1, y) };
+	static Transform[] Ts(float y) => new[] { At(-1, y), At(1, y) };
 	static bool Playing(GameObject g) => g.GetComponent<Animation>().isPlaying;
 
 	[Fact]
 	public void The_id_card_ends_with_the_tick_and_level_6() {
 		Level.Audio();
-		var cc = O("scenes").AddComponent<Lv5_GM_ChuyenCanh>();
-		cc.gamePlay = O("play");
-		cc.UI_TrangPhuc = O("outfits", -8, 0);
-		cc.UI_ITEM_TrangPhuc = O("outfit_items", -8, -2);
-		cc.trans_ui_trangphuc = T(-4, 0);
-		cc.trans_ui_item_trangphuc = T(-4, -2);
-		cc.trans_b_trangphuc = T(-9, 0);
-		cc.trans_b_item_trangphuc = T(-9, -2);
-		cc.nhan_vat = Enumerable.Range(0, 3).Select(i => O("girl" + i, 8, 0)).ToArray();
-		cc.pos_nhan_vat = T(2, 0);
+		var cc = Obj("scenes").AddComponent<Lv5_GM_ChuyenCanh>();
+		cc.gamePlay = Obj("play");
+		cc.UI_TrangPhuc = Obj("outfits", -8, 0);
+		cc.UI_ITEM_TrangPhuc = Obj("outfit_items", -8, -2);
+		cc.trans_ui_trangphuc = At(-4, 0);
+		cc.trans_ui_item_trangphuc = At(-4, -2);
+		cc.trans_b_trangphuc = At(-9, 0);
+		cc.trans_b_item_trangphuc = At(-9, -2);
+		cc.nhan_vat = Enumerable.Range(0, 3).Select(i => Obj("girl" + i, 8, 0)).ToArray();
+		cc.pos_nhan_vat = At(2, 0);
 		cc.bg_popup = Off("bg_popup");
-		cc.title = O("title");
-		cc.UI_Anh_The = O("card_menu", 0, -6);
-		cc.trans_ui_the = T(0, -2.5f);
+		cc.title = Obj("title");
+		cc.UI_Anh_The = Obj("card_menu", 0, -6);
+		cc.trans_ui_the = At(0, -2.5f);
 		cc.popup_Anh_the = Off("card");
-		var pen = O("pen", 6, 0, typeof(Animator));
-		var at = O("card_gm").AddComponent<Lv5_GM_AnhThe>();
-		at.UI_ACTIVE = O("card_tabs");
+		var pen = Obj("pen", 6, 0, typeof(Animator));
+		var at = Obj("card_gm").AddComponent<Lv5_GM_AnhThe>();
+		at.UI_ACTIVE = Obj("card_tabs");
 		at.Obj_HIDE = Off("tab_cover");
 		at.UI_HIDE = Off("tab_list", typeof(ScrollRect));
 		at.renChanDung = Sr("portrait");
@@ -67,16 +64,16 @@ public class Level5Tests {
 		at.vong_sang = Off("glow");
 		at.popup_anh_the = cc.popup_Anh_the;
 		at.ButViet = pen;
-		at.pos_ui_anh_the = T(0, -6);
-		at.pos_nhan_vat = T(-2, 0);
-		at.pos_popup_anh_the_done1 = T(2, 1);
-		at.pos_popup_anh_the_done2 = T(3, 2);
+		at.pos_ui_anh_the = At(0, -6);
+		at.pos_nhan_vat = At(-2, 0);
+		at.pos_popup_anh_the_done1 = At(2, 1);
+		at.pos_popup_anh_the_done2 = At(3, 2);
 		at.bg_popup = cc.bg_popup;
-		var tabs = O("tabs").AddComponent<Lv5_Change_UI_Popup>();
+		var tabs = Obj("tabs").AddComponent<Lv5_Change_UI_Popup>();
 		tabs.UI_ACTIVE = at.UI_ACTIVE;
 		tabs.ObjHide = at.Obj_HIDE;
 		tabs.UI_HIDE = at.UI_HIDE;
-		tabs.trans = Enumerable.Range(0, 3).Select(i => (RectTransform)O("list" + i, typeof(RectTransform)).transform).ToArray();
+		tabs.trans = Enumerable.Range(0, 3).Select(i => (RectTransform)Obj("list" + i, typeof(RectTransform)).transform).ToArray();
 		var bv = pen.AddComponent<Lv5_ButViet>();
 		bv.animator_but = pen.GetComponent<Animator>();
 		bv.but = pen;
@@ -89,17 +86,17 @@ public class Level5Tests {
 		bv.pos_ten = Ts(1);
 		bv.pos_ngay_sinh = Ts(0);
 		bv.pos_tick = Ts(-1);
-		bv.pos_show = T(4, 0);
-		bv.icon_UI = O("pen_icon", typeof(Animation));
-		var penBt = O("pen_bt", 5, -3, typeof(BoxCollider2D));
+		bv.pos_show = At(4, 0);
+		bv.icon_UI = Obj("pen_icon", typeof(Animation));
+		var penBt = Obj("pen_bt", 5, -3, typeof(BoxCollider2D));
 		penBt.AddComponent<Lv5_Button_But>().but = pen;
-		var lam = O("make_card", 5, 3, typeof(BoxCollider2D));
+		var lam = Obj("make_card", 5, 3, typeof(BoxCollider2D));
 		lam.GetComponent<Collider2D>().enabled = false;
 		var lb = lam.AddComponent<Lv5_Button_LamAnhThe>();
 		lb.helpItem = Off("h");
-		lb.tickDone = O("outfits_tick");
-		lb.UiItem = O("ui_item");
-		var help = O("outfit_hints").AddComponent<Lv5_HelpScale_UI>();
+		lb.tickDone = Obj("outfits_tick");
+		lb.UiItem = Obj("ui_item");
+		var help = Obj("outfit_hints").AddComponent<Lv5_HelpScale_UI>();
 		help.icon = Ans("cat", 5);
 		help.nextAction = lam;
 		help.helpItem = lb.helpItem;
@@ -138,38 +135,38 @@ public class Level5Tests {
 	[Fact]
 	public void Each_outfit_category_counts_once_and_the_hint_goes_to_the_first_one_left() {
 		Level.Audio();
-		var gm = O("dress").AddComponent<Lv5_GameManage>();
+		var gm = Obj("dress").AddComponent<Lv5_GameManage>();
 		gm.popup_nv_2 = Off("popup");
 		gm.nv_2 = Offs("girl_card", 3);
-		gm.nhan_vat = Enumerable.Range(0, 3).Select(i => O("girl" + i, typeof(Animator))).ToArray();
+		gm.nhan_vat = Enumerable.Range(0, 3).Select(i => Obj("girl" + i, typeof(Animator))).ToArray();
 		var done = Off("done", typeof(BoxCollider2D));
 		done.transform.position = new Vector3(5, -3, 0);
 		done.AddComponent<Lv5_Button_Done>();
 		gm.bt_done = done;
-		gm.particle = Enumerable.Range(0, 5).Select(i => O("spot" + i)).ToArray();
-		gm.insParticle = Enumerable.Range(0, 5).Select(i => O("sparkle" + i)).ToArray();
+		gm.particle = Enumerable.Range(0, 5).Select(i => Obj("spot" + i)).ToArray();
+		gm.insParticle = Enumerable.Range(0, 5).Select(i => Obj("sparkle" + i)).ToArray();
 		gm.tick_done = Offs("tick", 5);
 		// Per category two outfits on the girl, and the copies that fly to her (Resources "Lv_5/...").
 		gm.gmItem1 = gm.gmItem2 = gm.gmItem3 = Enumerable.Range(0, 5).Select(t => {
-			var set = O("category" + t).AddComponent<Lv5_GM_Item>();
+			var set = Obj("category" + t).AddComponent<Lv5_GM_Item>();
 			set.item = Offs("worn" + t + "_", 2);
 			set.prefab = new[] { "c" + t + "_0", "c" + t + "_1" };
-			foreach (var p in set.prefab) Resources.Register("Lv_5/" + p, O(p));
+			foreach (var p in set.prefab) Resources.Register("Lv_5/" + p, Obj(p));
 			return set;
 		}).ToArray();
-		var ui = O("change_ui").AddComponent<Lv5_Change_UI>();
-		ui.UI_Item = O("items_panel");
-		ui.UI_TrangPhuc = O("categories_panel");
-		ui.transTrangPhuc = T(-4, 0);
-		var help = O("outfit_hints").AddComponent<Lv5_HelpScale_UI>();
+		var ui = Obj("change_ui").AddComponent<Lv5_Change_UI>();
+		ui.UI_Item = Obj("items_panel");
+		ui.UI_TrangPhuc = Obj("categories_panel");
+		ui.transTrangPhuc = At(-4, 0);
+		var help = Obj("outfit_hints").AddComponent<Lv5_HelpScale_UI>();
 		help.icon = Ans("cat", 5);
-		help.nextAction = O("next", typeof(BoxCollider2D));
+		help.nextAction = Obj("next", typeof(BoxCollider2D));
 		help.helpItem = Off("h");
 
 		Host.Frame();
 		gm.setNhanVat(0);   // the pick
 		void Dress(int t, int k) {
-			var b = O("choice", -4, -3).AddComponent<Lv5_Item>();
+			var b = Obj("choice", -4, -3).AddComponent<Lv5_Item>();
 			b.type = (LV5_TYPE)t;
 			b.stt = k;
 			b.Move();   // the item button's OnClick

@@ -25,7 +25,7 @@ public class Level6Tests {
 		Level.Audio();
 		var s = new Scene();
 		float Y(int i) => 2.75f - 1.1f * i;
-		var drop = Enumerable.Range(0, 6).Select(i => Lb.At(-4, Y(i))).ToArray();
+		var drop = Enumerable.Range(0, 6).Select(i => Play.At(-4, Y(i))).ToArray();
 		s.strips = Enumerable.Range(0, 6).Select(i => Lb.Make<Lv6_KeoLoiBaiHat>(-4, 5, k => {
 			k.stt = i; k.tag = "lv6_loi_bai_hat"; k.originPos = drop[i]; k.enabled = false;
 		}, false, true, typeof(Animation))).ToArray();
@@ -36,12 +36,12 @@ public class Level6Tests {
 		Lb.Make<Lv6_ButViet>(0, 3.3f, b => {
 			b.Obj_loi_bai_hat = Lb.Gos(s.strips);
 			b.loi_bat_hat = s.ink;
-			b.trans_loi_bai_hat = Enumerable.Range(0, 12).Select(i => Lb.At(-2 + i % 2, Y(i / 2))).ToArray();
+			b.trans_loi_bai_hat = Enumerable.Range(0, 12).Select(i => Play.At(-2 + i % 2, Y(i / 2))).ToArray();
 			b.move_time = Enumerable.Repeat(0.5f, 6).ToArray();
 		});
-		s.paper = Lb.Make<Lv6_Button_ToGiay>(0, -5, p => { p.trans = Lb.At(0, 0); p.UI = s.ui; }, false);
+		s.paper = Lb.Make<Lv6_Button_ToGiay>(0, -5, p => { p.trans = Play.At(0, 0); p.UI = s.ui; }, false);
 
-		var tray = Enumerable.Range(0, 3).Select(t => Lb.At(1.5f + 1.2f * t, -2.5f)).ToArray();
+		var tray = Enumerable.Range(0, 3).Select(t => Play.At(1.5f + 1.2f * t, -2.5f)).ToArray();
 		var icons = tray.Select(t => Lb.Make<Lv6_AnimationNotNhac>(t.position.x, -1.6f, a => a.enabled = false, null, true, typeof(SpriteRenderer)).gameObject).ToArray();
 		s.slots = Enumerable.Range(0, 9).Select(k => Lb.Make<Lv6_VaChamNotNhac>(1.5f + 1.2f * (k % 3), 2.5f - 1.2f * (k / 3), v => {
 			v.stt = k; v.group = k / 3 + 1;
@@ -54,7 +54,7 @@ public class Level6Tests {
 			c.sp = Enumerable.Range(0, 9).Select(i => Play.Sprite("note" + i)).ToArray();
 			c.icon = icons;
 			c.not_nhac = Lb.Gos(s.notes.Skip(3).ToArray());
-			c.trans_start = tray.Select(t => Lb.At(t.position.x, -5)).ToArray();
+			c.trans_start = tray.Select(t => Play.At(t.position.x, -5)).ToArray();
 			c.trans_end = tray;
 		});
 		s.notesUi = Lb.Make<Lv6_UI_NotNhac>(0, 0, u => { u.icon = icons; u.item = Lb.Gos(s.notes.Take(3).ToArray()); u.trans_item = tray; }, on: false).gameObject;

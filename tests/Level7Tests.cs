@@ -23,7 +23,7 @@ public class Level7Tests {
 		Play.Camera();
 		Level.Audio();
 		var e = new Early();
-		e.hand = Lb.Make<ControlHelp>(-5, 3, h => h.pos_move = new[] { Lb.At(-4, 0), Lb.At(-3, -2), Lb.At(-2, -3) }.Select(t => t.gameObject).ToArray(), null, true, typeof(SpriteRenderer));
+		e.hand = Lb.Make<ControlHelp>(-5, 3, h => h.pos_move = new[] { Play.At(-4, 0), Play.At(-3, -2), Play.At(-2, -3) }.Select(t => t.gameObject).ToArray(), null, true, typeof(SpriteRenderer));
 		e.pack = Lb.Make<Lv7_Button_TuiChuom>(-3, -2, null, false).gameObject;
 		e.drop = Play.Obj("sweat drop", typeof(SpriteRenderer)).GetComponent<SpriteRenderer>();
 		e.sweat = Lb.Make<Lv7_VaChamGiotNuoc>(2, 1, v => { v.objHihe = new[] { e.drop.gameObject }; v.nextAction = e.pack; }, true);
@@ -53,11 +53,11 @@ public class Level7Tests {
 		var l = new Late();
 		Lb.Make<ControlHelp>(-5, 3, h => h.pos_move = Lb.Hids(3), null, true, typeof(SpriteRenderer));
 		l.tick = Lb.Tick();
-		l.cup = Lb.Make<Lv7_Button_UongThuoc>(5, 0, c => { c.tick = l.tick; c.dd_siro = Lb.Hids(2); c.pos_uong_thuoc = Lb.At(5, 1); }, false);
-		var potion = Lb.At(5, 0);
+		l.cup = Lb.Make<Lv7_Button_UongThuoc>(5, 0, c => { c.tick = l.tick; c.dd_siro = Lb.Hids(2); c.pos_uong_thuoc = Play.At(5, 1); }, false);
+		var potion = Play.At(5, 0);
 		l.bottle = Lb.Make<Lv7_VaChamDoPhaChe>(3, 2, b => {
-			b.Objcoc = l.cup.gameObject; b.coc = Lb.Hids(3); b.trans_binh_done_1 = Lb.At(1.5f, 2);
-			b.trans_coc = potion; b.trans_coc_complete = potion; b.trans_rot_siro_ra_coc = Lb.At(4, 1);
+			b.Objcoc = l.cup.gameObject; b.coc = Lb.Hids(3); b.trans_binh_done_1 = Play.At(1.5f, 2);
+			b.trans_coc = potion; b.trans_coc_complete = potion; b.trans_rot_siro_ra_coc = Play.At(4, 1);
 		}, null, true, typeof(PolygonCollider2D), typeof(Animator));
 		l.items = Enumerable.Range(0, 3).Select(i => Lb.Make<Lv7_KeoDoPhaChe>(-4 + 1.5f * i, 2.5f, k => {
 			k.stt = i; k.chose = i == 0 ? "rot" : "tha"; k.tag = "lv7_do_pha_che";
@@ -66,11 +66,11 @@ public class Level7Tests {
 		Lb.Make<Lv7_HelpKeoDoPhaChe>(0, 0, h => h.help_keo_do_pha_che = l.hints);
 		l.medIcon = Lb.Make<Lv7_Button_UongThuoc_Icon>(5, -2.5f, null, false).gameObject;
 		l.fever = Play.Obj("fever", typeof(SpriteRenderer)).GetComponent<SpriteRenderer>();
-		l.squeeze = Lb.Make<Lv7_Button_Dap_Tui_Chuom>(3, -2.5f, d => { d.trans = Lb.At(3, -1); d.sot = l.fever.gameObject; d.nextAction = l.medIcon; }, false).gameObject;
-		var ice = Lb.Make<Lv7_Button_BatDa>(1, -2.5f, b => { b.helpItem = Lb.Hids(2); b.trans_do = Lb.At(1, -1); b.trans_back = Lb.At(1, -2.5f); }, false, true, typeof(Animator));
+		l.squeeze = Lb.Make<Lv7_Button_Dap_Tui_Chuom>(3, -2.5f, d => { d.trans = Play.At(3, -1); d.sot = l.fever.gameObject; d.nextAction = l.medIcon; }, false).gameObject;
+		var ice = Lb.Make<Lv7_Button_BatDa>(1, -2.5f, b => { b.helpItem = Lb.Hids(2); b.trans_do = Play.At(1, -1); b.trans_back = Play.At(1, -2.5f); }, false, true, typeof(Animator));
 		Lb.Clip(l.ice = ice.gameObject, 1f);
 		var lid = Lb.Make<Lv7_NapTuiChuom>(-1, -2.5f, n => {
-			n.helpItem1 = Lb.Hids(2); n.helpItem2 = Lb.Hids(2); n.trans_nap_move = Lb.At(-1, -1); n.trans_nap_done = Lb.At(-1, -2.5f);
+			n.helpItem1 = Lb.Hids(2); n.helpItem2 = Lb.Hids(2); n.trans_nap_move = Play.At(-1, -1); n.trans_nap_done = Play.At(-1, -2.5f);
 			n.nextAction1 = l.ice; n.nextAction2 = l.squeeze;
 		}, false);
 		ice.nextAction = l.lid = lid.gameObject;

@@ -37,7 +37,7 @@ public class Level8Tests {
 		s.gm = Lb.Make<Lv8_GM_NhatDo>(0, 0, g => { g.nextAction = s.find; g.particle = Lb.Hids(3); });
 		s.keys = Enumerable.Range(0, 2).Select(i => Lb.Make<Lv8_KeoChiaKhoa>(-4 + 8 * i, -1, k => { k.stt = i; k.tag = "lv8_chia_khoa"; }, false)).ToArray();
 		s.tick = Lb.Tick();
-		s.lockBox = Lb.Make<Lv8_VaChamChiaKhoa>(0, -2, l => { l.tick = s.tick; l.transDone = new[] { Lb.At(-0.3f, -2), Lb.At(0.3f, -2) }; l.helpItem = Lb.Hids(2); }, true);
+		s.lockBox = Lb.Make<Lv8_VaChamChiaKhoa>(0, -2, l => { l.tick = s.tick; l.transDone = new[] { Play.At(-0.3f, -2), Play.At(0.3f, -2) }; l.helpItem = Lb.Hids(2); }, true);
 		s.junk = Enumerable.Range(0, 4).Select(i => Lb.Make<Lv7_VutDoVat>(-1.5f + i, 0.8f, f => f.stt = i, true)).ToArray();
 		s.hand = Play.Obj("hand", typeof(SpriteRenderer));
 		s.flick = Lb.Make<Lv8_GMVutDo>(0, 0, v => { v.helpItem = s.hand; v.item = Lb.Gos(s.junk); v.nextAction = Lb.Gos(s.keys); });

@@ -19,14 +19,14 @@ public class Level9Tests {
 		Play.Camera();
 		Level.Audio();
 		var s = new Scene();
-		var land = Enumerable.Range(0, 4).Select(i => Lb.At(-3 + 2 * i, -2.5f)).ToArray();
+		var land = Enumerable.Range(0, 4).Select(i => Play.At(-3 + 2 * i, -2.5f)).ToArray();
 		s.frames = Enumerable.Range(0, 4).Select(i => Lb.Make<Lv9_KeoKhungSanKhau>(-9, -2.5f, k => {
 			k.stt = i; k.order = i + 1; k.tag = "lv9_khung_san_khau"; k.originPos = land[i]; k.enabled = false;
 		}, true, true, typeof(SpriteRenderer))).ToArray();
 		s.slots = Enumerable.Range(0, 4).Select(i => Lb.Make<Lv9_VaChamKhungSanKhau>(-3 + 2 * i, 2, v => v.stt = i, true)).ToArray();
 		s.gm = Lb.Make<Lv9_GM_GhepSanKhau>(0, 0, g => {
 			g.khung_san_khau = Lb.Gos(s.frames); g.trans_khung = land; g.helpItemKhung = Lb.Hids(4);
-			g.nhan_vat = Lb.Hids(2); g.trans_nhan_vat = new[] { Lb.At(-1, 0), Lb.At(1, 0) };
+			g.nhan_vat = Lb.Hids(2); g.trans_nhan_vat = new[] { Play.At(-1, 0), Play.At(1, 0) };
 		});
 		var bg = Lb.Make<ChangeBgSound>(0, 0, c => c.clip = Play.Clip("show", 60), null, true, typeof(AudioSource));
 		s.bgSound = bg.GetComponent<AudioSource>();

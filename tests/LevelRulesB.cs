@@ -39,7 +39,6 @@ static class Lb {
 		return g;
 	}
 	public static GameObject[] Hids(int n) => Enumerable.Range(0, n).Select(_ => Hid()).ToArray();
-	public static Transform At(float x, float y) => Play.Obj("at", new Vector3(x, y, 0)).transform;
 	public static GameObject[] Gos<T>(T[] s) where T : Component => s.Select(c => c.gameObject).ToArray();
 	/// <summary>The level's tick: hidden, with PopupTick and three tick marks (it hides itself 1.7 s after showing).</summary>
 	public static GameObject Tick() => Make<PopupTick>(0, 0, p => p.tick = Hids(3), on: false).gameObject;

@@ -23,6 +23,12 @@ public static class Play {
 		return go;
 	}
 
+	/// <summary>The same, placed at (x, y, 0).</summary>
+	public static GameObject Obj(string name, float x, float y, params Type[] comps) => Obj(name, new Vector3(x, y, 0), comps);
+
+	/// <summary>A marker transform at (x, y, 0), such as a tween's target or a hint's spot.</summary>
+	public static Transform At(float x, float y) => Obj("at", x, y).transform;
+
 	/// <summary>A hidden GameObject with these components.</summary>
 	public static GameObject Off(string name, params Type[] comps) {
 		var go = new GameObject(name, comps);

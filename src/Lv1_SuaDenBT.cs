@@ -3,13 +3,18 @@ using System.Collections;
 using System.Collections.Generic;
 
 /// <summary>
-/// The headlight's wires, the last step of level 1. Each wire (Lv1_suaDayDien, stt) is counted
-/// once, however often it is tapped; the last one ends the level.
+/// The headlight, the last step of level 1. A tap on it opens its popup (Lv1_Button_Close closes
+/// it); the popup's wires (Lv1_suaDayDien, stt) are each counted once, however often they are
+/// tapped, and the last one ends the level.
 /// </summary>
 public class Lv1_SuaDenBT : MonoBehaviour {
 
 	public int numDayDien;
 	public GameObject bg_popup;
+	public GameObject bar;
+	public GameObject popup;
+	public GameObject UI;
+	public GameObject helpItem;
 	public GameObject tick;
 
 	public static Lv1_SuaDenBT ins;
@@ -17,6 +22,16 @@ public class Lv1_SuaDenBT : MonoBehaviour {
 
 	void Start () {
 		ins = this;
+	}
+
+	void OnMouseDown () {
+		AudioManager.ins.PlayMusic ("ui", 0);
+		bg_popup.SetActive (true);
+		bar.SetActive (true);
+		popup.SetActive (true);
+		UI.SetActive (true);
+		helpItem.SetActive (false);
+		gameObject.GetComponent<Collider2D> ().enabled = false;
 	}
 
 	public void checkSuccess (int stt) {

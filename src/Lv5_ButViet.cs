@@ -123,9 +123,6 @@ public class Lv5_ButViet : MonoBehaviour {
 			move_time = 2.5f;
 			move_x_end = pos_tick[1].position.x;
 			changeAction(pos_tick[0].position);
-			// Marks slot 3. The call after the tick repeats it, so Lv5_GM_AnhThe can run its
-			// completion check.
-			Lv5_GM_AnhThe.ins.CheckDone(3);
 		}
 		else{
 			tick.gameObject.SetActive(false);

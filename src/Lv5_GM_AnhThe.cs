@@ -92,8 +92,8 @@ public class Lv5_GM_AnhThe : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// A first call only marks the slot. _Complete starts only from a later call for an already
-	/// marked slot, once all four are set.
+	/// A first call marks the slot; _Complete starts from the call that leaves all four marked.
+	/// A call for a slot already marked does nothing.
 	/// </summary>
 	public void CheckDone(int i){
 		if(!isDone[i]){
@@ -102,9 +102,6 @@ public class Lv5_GM_AnhThe : MonoBehaviour {
 			icon[i].GetComponent<Animation>().enabled = false;
 			icon[i].transform.localRotation = Quaternion.Euler(0,0,0);
 			icon[i].transform.localScale = new Vector3(1,1,1);
-
-		}
-		else{
 			if(isDone[0] && isDone[1] && isDone[2] && isDone[3]){
 				StartCoroutine(_Complete());
 			}

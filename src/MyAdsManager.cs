@@ -101,8 +101,7 @@ public class MyAdsManager : MonoBehaviour {
 				if(Application.isEditor)
 				return;
 			
-			// numAdsShow is only read here and never raised in this class, so this limit holds
-			// only if something else increments it.
+			// At most four interstitials are shown; numAdsShow counts each one shown.
 			if (numAdsShow >= 4)
 				return;
 			
@@ -110,6 +109,7 @@ public class MyAdsManager : MonoBehaviour {
 				
 			
 
+				numAdsShow++;
 				interstitial.Show ();		
 			}
 			

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 using static Play;
@@ -198,7 +199,7 @@ public class Level1Tests {
 		thay.help = Off("kinh_help");
 		thay.UI = Off("kinh_ui");
 		thay.iconKinh = icons[5];
-		var denPha = Box("DenPha", 8, 5, null, false);
+		var denPha = Box("DenPha", 8, 5, null, false, typeof(Lv1_SuaDenBT));
 		thay.nextAction = denPha;
 		var kinh = new GameObject[4];
 		var khung = new GameObject[4];
@@ -212,7 +213,8 @@ public class Level1Tests {
 			v.kinh_vo = Play.Obj("kinh_vo" + i);
 		}
 
-		// 7. The headlight popup (the scene's tap on the headlight shows it): shards, weld, wipe, paint.
+		// 7. The headlight's popup, hidden until the headlight is tapped: shards, weld, wipe, paint.
+		var popup = Off("popup");
 		var den = Play.Obj("DenPhaVo").AddComponent<Lv1_DenPhaVo>();
 		den.icon = new[] { Anim("icon_han"), Anim("icon_khan"), Anim("icon_son") };
 		den.numManh = 2;
@@ -249,9 +251,16 @@ public class Level1Tests {
 		den.son = sonPopup;
 
 		// 8. The wires, and the finish they lead to.
-		var sua = Play.Obj("SuaDenBT").AddComponent<Lv1_SuaDenBT>();
+		var sua = denPha.GetComponent<Lv1_SuaDenBT>();
 		sua.numDayDien = 2;
 		sua.bg_popup = Off("bg_popup");
+		sua.bar = Off("popup_bar");
+		sua.popup = popup;
+		sua.UI = Off("popup_ui");
+		sua.helpItem = thay.help;
+		var close = Box("Close", 34, 4, null, true, typeof(Lv1_Button_Close));
+		var c = close.GetComponent<Lv1_Button_Close>();
+		(c.bg_popup, c.bar, c.popup, c.UI, c.action, c.helpItem) = (sua.bg_popup, sua.bar, popup, sua.UI, denPha, thay.help);
 		sua.tick = Off("tick");
 		var finish = Off("PanelFinish");
 		sua.tick.AddComponent<PopupTick>().finishObj = finish;
@@ -264,6 +273,8 @@ public class Level1Tests {
 			d.complete = Anim("day_done" + i);
 			d.particle = new GameObject[0];
 		}
+		foreach (var g in new[] { hanPopup, moiHan, khan, vetBan, sonPopup, denSon, close }.Concat(manh).Concat(choManh).Concat(den.day_dien))
+			g.transform.parent = popup.transform;
 		Host.Frame();
 
 		// 0. The character walks up: the tyres burst, then the tool bar comes and the spray is offered.
@@ -300,7 +311,17 @@ public class Level1Tests {
 		Assert.True(Unlocked(thay.gameObject) && Hinted(icons[5]));
 
 		for (int i = 0; i < 4; i++) Host.Drag(kinh[i], khung[i].transform.position);
-		Assert.True(Unlocked(denPha));
+		Assert.True(Unlocked(denPha) && thay.help.activeSelf);
+
+		// The headlight opens its popup; closed, it can be opened again.
+		Host.Tap(denPha);
+		Assert.True(popup.activeSelf && sua.bar.activeSelf && sua.UI.activeSelf && sua.bg_popup.activeSelf);
+		Assert.False(thay.help.activeSelf || Unlocked(denPha));
+		Host.Tap(close);
+		Assert.False(popup.activeSelf || sua.bg_popup.activeSelf);
+		Assert.True(Unlocked(denPha) && thay.help.activeSelf);
+		Host.Tap(denPha);
+		Assert.True(popup.activeSelf && !Unlocked(denPha));
 
 		for (int i = 0; i < 2; i++) Host.Drag(manh[i], choManh[i].transform.position);
 		Assert.Equal(choManh[1].transform.position, manh[1].transform.position);

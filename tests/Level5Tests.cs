@@ -22,24 +22,8 @@ public class Level5Tests {
 	static Transform[] Ts(float y) => new[] { At(-1, y), At(1, y) };
 	static bool Playing(GameObject g) => g.GetComponent<Animation>().isPlaying;
 
-	[Fact]
-	public void The_id_card_ends_with_the_tick_and_level_6() {
-		Level.Audio();
-		var cc = Obj("scenes").AddComponent<Lv5_GM_ChuyenCanh>();
-		cc.gamePlay = Obj("play");
-		cc.UI_TrangPhuc = Obj("outfits", -8, 0);
-		cc.UI_ITEM_TrangPhuc = Obj("outfit_items", -8, -2);
-		cc.trans_ui_trangphuc = At(-4, 0);
-		cc.trans_ui_item_trangphuc = At(-4, -2);
-		cc.trans_b_trangphuc = At(-9, 0);
-		cc.trans_b_item_trangphuc = At(-9, -2);
-		cc.nhan_vat = Enumerable.Range(0, 3).Select(i => Obj("girl" + i, 8, 0)).ToArray();
-		cc.pos_nhan_vat = At(2, 0);
-		cc.bg_popup = Off("bg_popup");
-		cc.title = Obj("title");
-		cc.UI_Anh_The = Obj("card_menu", 0, -6);
-		cc.trans_ui_the = At(0, -2.5f);
-		cc.popup_Anh_the = Off("card");
+	/// <summary>The ID card: its four parts (portrait, design, background, pen), their ticks, the pen's button.</summary>
+	static Lv5_GM_AnhThe Card(out Lv5_ButViet bv, out GameObject penBt) {
 		var pen = Obj("pen", 6, 0, typeof(Animator));
 		var at = Obj("card_gm").AddComponent<Lv5_GM_AnhThe>();
 		at.UI_ACTIVE = Obj("card_tabs");
@@ -59,22 +43,17 @@ public class Level5Tests {
 		at.particleDone = Offs("p", 2);
 		at.parComplete = Offs("p", 2);
 		at.tick = Off("tick");
-		at.UI_Anh_The = cc.UI_Anh_The;
-		at.NhanVat = cc.nhan_vat;
+		at.UI_Anh_The = Obj("card_menu", 0, -6);
+		at.NhanVat = Enumerable.Range(0, 3).Select(i => Obj("girl" + i, 8, 0)).ToArray();
 		at.vong_sang = Off("glow");
-		at.popup_anh_the = cc.popup_Anh_the;
+		at.popup_anh_the = Off("card");
 		at.ButViet = pen;
 		at.pos_ui_anh_the = At(0, -6);
 		at.pos_nhan_vat = At(-2, 0);
 		at.pos_popup_anh_the_done1 = At(2, 1);
 		at.pos_popup_anh_the_done2 = At(3, 2);
-		at.bg_popup = cc.bg_popup;
-		var tabs = Obj("tabs").AddComponent<Lv5_Change_UI_Popup>();
-		tabs.UI_ACTIVE = at.UI_ACTIVE;
-		tabs.ObjHide = at.Obj_HIDE;
-		tabs.UI_HIDE = at.UI_HIDE;
-		tabs.trans = Enumerable.Range(0, 3).Select(i => (RectTransform)Obj("list" + i, typeof(RectTransform)).transform).ToArray();
-		var bv = pen.AddComponent<Lv5_ButViet>();
+		at.bg_popup = Off("bg_popup");
+		bv = pen.AddComponent<Lv5_ButViet>();
 		bv.animator_but = pen.GetComponent<Animator>();
 		bv.but = pen;
 		bv.ten = Enumerable.Range(0, 3).Select(i => Img("name" + i, false)).ToArray();
@@ -88,8 +67,35 @@ public class Level5Tests {
 		bv.pos_tick = Ts(-1);
 		bv.pos_show = At(4, 0);
 		bv.icon_UI = Obj("pen_icon", typeof(Animation));
-		var penBt = Obj("pen_bt", 5, -3, typeof(BoxCollider2D));
+		penBt = Obj("pen_bt", 5, -3, typeof(BoxCollider2D));
 		penBt.AddComponent<Lv5_Button_But>().but = pen;
+		return at;
+	}
+
+	[Fact]
+	public void The_id_card_ends_with_the_tick_and_level_6() {
+		Level.Audio();
+		var at = Card(out var bv, out var penBt);
+		var cc = Obj("scenes").AddComponent<Lv5_GM_ChuyenCanh>();
+		cc.gamePlay = Obj("play");
+		cc.UI_TrangPhuc = Obj("outfits", -8, 0);
+		cc.UI_ITEM_TrangPhuc = Obj("outfit_items", -8, -2);
+		cc.trans_ui_trangphuc = At(-4, 0);
+		cc.trans_ui_item_trangphuc = At(-4, -2);
+		cc.trans_b_trangphuc = At(-9, 0);
+		cc.trans_b_item_trangphuc = At(-9, -2);
+		cc.pos_nhan_vat = At(2, 0);
+		cc.title = Obj("title");
+		cc.trans_ui_the = At(0, -2.5f);
+		cc.nhan_vat = at.NhanVat;
+		cc.bg_popup = at.bg_popup;
+		cc.UI_Anh_The = at.UI_Anh_The;
+		cc.popup_Anh_the = at.popup_anh_the;
+		var tabs = Obj("tabs").AddComponent<Lv5_Change_UI_Popup>();
+		tabs.UI_ACTIVE = at.UI_ACTIVE;
+		tabs.ObjHide = at.Obj_HIDE;
+		tabs.UI_HIDE = at.UI_HIDE;
+		tabs.trans = Enumerable.Range(0, 3).Select(i => (RectTransform)Obj("list" + i, typeof(RectTransform)).transform).ToArray();
 		var lam = Obj("make_card", 5, 3, typeof(BoxCollider2D));
 		lam.GetComponent<Collider2D>().enabled = false;
 		var lb = lam.AddComponent<Lv5_Button_LamAnhThe>();
@@ -127,6 +133,26 @@ public class Level5Tests {
 		Host.Run(12.5f);
 		Assert.True(bv.obj_ten[1].activeSelf && bv.obj_ngay_sinh.activeSelf && bv.obj_tick.activeSelf);
 		Assert.False(at.tick.activeSelf);
+		Host.Run(5);
+		Assert.True(at.tick.activeSelf);
+		Assert.Equal(6, PlayerPrefs.GetInt("lv"));
+	}
+
+	[Fact]
+	public void The_id_card_also_ends_when_the_pen_comes_first() {
+		Level.Audio();
+		var at = Card(out var bv, out var penBt);
+		Host.Frame();
+		bv.showButViet();
+		Host.Run(1.2f);
+		Host.Tap(penBt);
+		Host.Run(12.5f);
+		Assert.True(bv.obj_tick.activeSelf && at.tick_done[3].activeSelf);
+		at.SetChanDung(0);
+		at.SetDesign(0);
+		Host.Run(5);
+		Assert.False(at.tick.activeSelf);
+		at.SetAnhNen(0);
 		Host.Run(5);
 		Assert.True(at.tick.activeSelf);
 		Assert.Equal(6, PlayerPrefs.GetInt("lv"));

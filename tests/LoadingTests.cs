@@ -1,3 +1,4 @@
+using System.Reflection;
 using GoogleMobileAds.Api;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -6,7 +7,11 @@ using Xunit;
 
 /// <summary>The Loading scene (job 4): Loadings' three cases, Loading's bar, Button_NextScene.</summary>
 public class LoadingTests {
-	public LoadingTests() { Host.Reset(); }
+	// Each test is a fresh run of the game, so no interstitial has been shown yet.
+	public LoadingTests() {
+		Host.Reset();
+		typeof(MyAdsManager).GetField("numAdsShow", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, 0);
+	}
 
 	int adsBefore;
 
@@ -57,6 +62,18 @@ public class LoadingTests {
 	public void Loadings_with_load_time_0(int useCase, float at) {
 		PlayToLoading(useCase, 0, 2);
 		AssertLeavesAt(at);
+	}
+
+	[Fact]
+	public void After_four_interstitials_a_loading_shows_none_and_still_loads_its_level() {
+		Play.Obj("MyAdsManager", typeof(MyAdsManager));
+		int shown = InterstitialAd.shownCount;
+		for (int i = 0; i < 4; i++) MyAdsManager.ShowInterStitial();
+		Assert.Equal(shown + 4, InterstitialAd.shownCount);
+		PlayToLoading(3, 3, 1);
+		Host.Run(0.2f);
+		Assert.Equal("Map", Application.loadedLevelName);
+		Assert.Equal(adsBefore, InterstitialAd.shownCount);
 	}
 
 	[Fact]

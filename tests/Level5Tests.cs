@@ -72,6 +72,14 @@ public class Level5Tests {
 		return at;
 	}
 
+	/// <summary>The pen comes out, is tapped, and writes the name, the birthday and the signature.</summary>
+	static void Write(Lv5_ButViet bv, GameObject penBt) {
+		bv.showButViet();
+		Host.Run(1.2f);
+		Host.Tap(penBt);
+		Host.Run(12.5f);
+	}
+
 	[Fact]
 	public void The_id_card_ends_with_the_tick_and_level_6() {
 		Level.Audio();
@@ -127,10 +135,7 @@ public class Level5Tests {
 		Assert.Same(at.sp_chan_dung[2], at.renChanDung.sprite);
 		Assert.Same(at.sp_design[1], at.renDesign.sprite);
 		Assert.Same(at.sp_anh_nen[0], at.renAnhNen.sprite);
-		bv.showButViet();
-		Host.Run(1.2f);
-		Host.Tap(penBt);
-		Host.Run(12.5f);
+		Write(bv, penBt);
 		Assert.True(bv.obj_ten[1].activeSelf && bv.obj_ngay_sinh.activeSelf && bv.obj_tick.activeSelf);
 		Assert.False(at.tick.activeSelf);
 		Host.Run(5);
@@ -143,10 +148,7 @@ public class Level5Tests {
 		Level.Audio();
 		var at = Card(out var bv, out var penBt);
 		Host.Frame();
-		bv.showButViet();
-		Host.Run(1.2f);
-		Host.Tap(penBt);
-		Host.Run(12.5f);
+		Write(bv, penBt);
 		Assert.True(bv.obj_tick.activeSelf && at.tick_done[3].activeSelf);
 		at.SetChanDung(0);
 		at.SetDesign(0);

@@ -143,11 +143,12 @@ public class AudioManager : MonoBehaviour {
 	{
 		if(checkType(type,i))
 		{
-			// Each call adds a new AudioSource that is never removed, so clips can overlap.
+			// Each call adds a new AudioSource, so clips can overlap; it is removed once its clip ends.
 			AudioSource audio = gameObject.AddComponent<AudioSource>();
 			audio.clip = clip;
 			audio.loop = false;
 			audio.Play();
+			Destroy(audio, clip.length);
 		}
 	}
 }

@@ -257,10 +257,11 @@ public abstract class CanEraseable : MonoBehaviour {
 	static Vector2 NearestPointStrict(Vector2 lineStart, Vector2 lineEnd, Vector2 point)
 	{
 		Vector2 fullDirection = lineEnd - lineStart;
+		// A stroke that has not moved is a single point, so the brush stays round.
+		if (fullDirection == Vector2.zero) return lineStart;
 		Vector2 lineDirection = Normalize(fullDirection);
 		float closestPoint = Vector2.Dot(point - lineStart, lineDirection) / Vector2.Dot(lineDirection, lineDirection);
-		// Clamping keeps the nearest point on the segment. When from equals to, the direction is
-		// NaN and no pixels are painted.
+		// Clamping keeps the nearest point on the segment.
 		return lineStart + Mathf.Clamp(closestPoint, 0.0f, fullDirection.magnitude) * lineDirection;
 	}
 }

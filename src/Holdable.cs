@@ -125,9 +125,8 @@ public abstract class Holdable : MonoBehaviour {
 		HOTween.To (transform, 1f, param);
 	}
 	void _endreset(){
-		if (!enableBoxWhenHold) {
-			box.enabled = true;
-		}
+		// reset turned the collider off whatever enableBoxWhenHold is, so it comes back on here.
+		box.enabled = true;
 		End ();
 	}
 

@@ -13,6 +13,7 @@ public class Loadings : MonoBehaviour {
 	private int caseToUse = 2;
 
 	private int timeSpend = -1;
+	private bool isNext;
 	
 	
 	// Use this for initialization
@@ -193,7 +194,9 @@ public class Loadings : MonoBehaviour {
 	
 	
 	public void Next(){
-		
+		// The count and the ad can both get here on one tick; the scene is asked for once.
+		if(isNext) return;
+		isNext = true;
 	Application.LoadLevel(MyAdsManager.levelToLoad);
 		
 	}

@@ -6,8 +6,10 @@ public class Map_Audio : MonoBehaviour {
 	public AudioClip[] audioIntro;
 	public AudioSource bgSound;
 	AudioSource audio;
+	public static Map_Audio ins;
 	// Use this for initialization
 	void Start () {
+		ins = this;
 		audio = GetComponent<AudioSource> ();
 		StartCoroutine (_playSound ());
 	}
@@ -23,7 +25,9 @@ public class Map_Audio : MonoBehaviour {
 		// Closing the intro here also enables level colliders, so taps are blocked until both
 		// clips end.
 		Map_Button_Close.ins.CloseIntro ();
-		bgSound.Play();
+		// As in CloseIntro, the music plays only while the "sound" preference is on.
+		if(PlayerPrefs.GetInt("sound",1) == 1)
+			bgSound.Play();
 	}
 	void PlaySound(int i)
 	{

@@ -14,6 +14,8 @@ public class Map_Button_Close : MonoBehaviour {
 
 	void OnMouseDown()
 	{
+		// Closed by hand, the intro's clips no longer close it again when they end.
+		Map_Audio.ins.StopAllCoroutines ();
 		CloseIntro ();
 	}
 

@@ -23,7 +23,7 @@ public class ToolController : MonoBehaviour {
 
 	void Start () 
 	{
-		// tools stays null until this tween completes and init runs.
+		// tools stays null until this tween completes and init runs; touches wait for it.
 		TweenParms parms = new TweenParms();
 		parms.Prop("position", Vector3.zero);
 		parms.OnComplete(init);
@@ -47,7 +47,8 @@ public class ToolController : MonoBehaviour {
 	
 	void OnMouseDown () 
 	{
-		
+		// Until the start tween ends and init runs there are no slots, so a touch is ignored.
+		if(tools == null) return;
 		// Stops any running ease so the drag does not fight the tween.
 		HOTween.Kill(this.transform);
 		origin =getMousePosition();
@@ -56,7 +57,7 @@ public class ToolController : MonoBehaviour {
 	
 	void OnMouseUp()
 	{
-		
+		if(tools == null) return;
 		hold=false;
 		okGetTooL();
 	}
@@ -158,6 +159,8 @@ public class ToolController : MonoBehaviour {
 	
 	public void MoveTo(Vector3 v)
 	{
+		// Set now as well, so a snap cut short by a new touch still counts from its slot.
+		currentPos = v;
 		TweenParms parms = new TweenParms();
 		parms.Prop("position",v);
 		parms.OnComplete(_EndMove);

@@ -55,6 +55,10 @@ public class MechanicsTests {
 		Assert.Equal(1, item.ends);
 		Assert.Equal(1, item.endMoves);
 		Assert.False(item.particle.activeSelf);
+		// Back at its origin it can be picked up again.
+		Host.MouseDown(new Vector3(1, 1, 0));
+		Host.Frame();
+		Assert.True(item.particle.activeSelf);
 	}
 
 	[Fact]
@@ -64,7 +68,10 @@ public class MechanicsTests {
 		strip.GetComponent<BoxCollider2D>().size = new Vector2(2, 2);
 		for (int i = 0; i < 3; i++) Play.Obj("Tool" + i, new Vector3(6 + 2 * i, 0, 0)).transform.SetParent(strip.transform);
 		strip.AddComponent<ToolController>();
-		Host.Run(1.1f);
+		// A touch while the strip slides in waits for it instead of breaking the strip.
+		Host.Frame();
+		Host.Drag(strip, strip.transform.position, 0.2f);
+		Host.Run(0.9f);
 		Assert.Equal(0, strip.transform.position.x, 3);
 
 		void Swipe(float dx, float slotX) {
@@ -133,6 +140,20 @@ public class MechanicsTests {
 		Assert.True(MaxAlpha(shown, 0, 100) <= 0.01f);
 		Assert.Equal(1, listener.calls);
 		Assert.Equal(Red, dirt.GetPixel(50, 20));
+	}
+
+	[Fact]
+	public void Eraser_held_still_clears_a_round_spot() {
+		Play.Camera();
+		var erase = Eraser(Sprite.Create(Tex(Red), new Rect(0, 0, 100, 40), new Vector2(0.5f, 0.5f)), out _);
+		Host.Frame();
+		var shown = erase.GetComponent<SpriteRenderer>().sprite.texture;
+		Host.MouseDown(Vector3.zero);
+		erase.setCanClear(true);
+		Host.Frame();
+		// The spot is centred on pixel (35, 5); the corner of the box around it stays.
+		Assert.True(shown.GetPixel(35, 5).a <= 0.01f);
+		Assert.Equal(1f, shown.GetPixel(6, 34).a);
 	}
 
 	[Fact]

@@ -190,10 +190,12 @@ public class ScreensTests {
 
 	[Fact]
 	public void Map_without_lv_opens_only_the_first_level() {
+		PlayerPrefs.SetInt("sound", 0);
 		var map = Map(out var close, out _);
-		Host.Frame();
-		Host.Tap(close.gameObject);
+		Host.Run(3.1f);
 		AssertUnlocked(map, 1);
+		// With the sound off the intro's end starts no music.
+		Assert.False(close.bgSound.isPlaying);
 	}
 
 	[Fact]

@@ -24,7 +24,7 @@ public class Lv1_VaChamHanXePopup : MonoBehaviour
         if (col.gameObject.tag == "lv1_binh_han_popup" && !isDone)
         {
             // The torch effect and loop sound run only while the torch is touching. Exit stops
-            // both while the step is unfinished.
+            // both while the step is unfinished, the finished weld in the stay step.
             help.SetActive(false);
             Lv1_HanXePopup.ins.Fire(true, false);
             AudioManager.ins.PlaySingleLoop("effect", 3);
@@ -43,7 +43,9 @@ public class Lv1_VaChamHanXePopup : MonoBehaviour
                   
                     isDone = true;
                     Lv1_HanXePopup.ins.Fire(false, false);
+                    AudioManager.ins.StopSingle("effect", 3);
                     Lv1_DenPhaVo.ins.HoanThanh();
+                    break;
                 }
                 else
                 {

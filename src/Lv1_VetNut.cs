@@ -40,6 +40,7 @@ public class Lv1_VetNut : MonoBehaviour
             {
                 isDone = true;
                 Lv1_HanXe.ins.Fire(false, false);
+                AudioManager.ins.StopSingle("effect", 3);
                 particle.SetActive(false);
                 Lv1_HanXe.ins.checkSuccess(stt);
             }
@@ -60,7 +61,7 @@ public class Lv1_VetNut : MonoBehaviour
     void OnTriggerExit2D(Collider2D other)
     {
         // Stops the torch, sound and particle only while unfinished. On completion the stay
-        // handler has already turned the torch and particle off.
+        // handler has already turned them off.
         if (other.gameObject.tag == "Lv1_BinhHan" && isDone== false)
         {
             Lv1_HanXe.ins.Fire(false, true);

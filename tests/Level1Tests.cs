@@ -389,6 +389,7 @@ public class Level1Tests {
 
 		Hold(torch, spots[0], 120);
 		Assert.True(spots[0].GetComponent<Renderer>().material.color.a <= 0f);
+		Assert.False(AudioManager.ins.effectSource.isPlaying);
 		Assert.False(Unlocked(den.khan_lau));
 		Hold(torch, spots[1], 120);
 		Assert.True(Unlocked(den.khan_lau) && Hinted(den.icon[1]));
@@ -440,6 +441,8 @@ public class Level1Tests {
 			Assert.InRange(p.x, q.x - 0.001f, q.x + 0.221f);
 		};
 		Hold(han, hanXe.vet_nut[1].gameObject, 75);
+		// A crack welded while the torch stays on it silences the weld's loop.
+		Assert.False(AudioManager.ins.effectSource.isPlaying);
 		pointsAt(vh[0]);
 		Hold(han, hanXe.vet_nut[0].gameObject, 75);
 		pointsAt(vh[2]);

@@ -7,7 +7,7 @@ public class Lv10_LangHoa_GM : MonoBehaviour {
 	public Lv10_ArrIcon[] arrIcon;
 
 	/// <summary>
-	/// -1 means no group has risen yet; otherwise it holds the index of the raised group.
+	/// -1 means no group has risen yet; otherwise it holds the index of the raised or rising group.
 	/// </summary>
 	private int oldSTT = -1;
 
@@ -21,6 +21,8 @@ public class Lv10_LangHoa_GM : MonoBehaviour {
 	/// first.
 	/// </summary>
 	public void callIconUp(int i){
+		// A tap while a group is still moving takes over from it.
+		StopAllCoroutines ();
 		if (oldSTT == -1) {
 			StartCoroutine (MoveUp (i));
 		} else {
@@ -32,14 +34,14 @@ public class Lv10_LangHoa_GM : MonoBehaviour {
 		if (oldSTT == -1) {
 			iTween.MoveTo (hop_duoi, iTween.Hash ("position", trans_hop_duoi.position, "time", 0.1f, "easetype", iTween.EaseType.linear));
 		}
+		// Set before the icons rise, so a tap meanwhile lowers this group.
+		oldSTT = i;
 
 		yield return new WaitForSeconds (0.1f);
 		for (int k = 0; k < arrIcon [i].icon.Length; k++) {
 			iTween.MoveTo (arrIcon [i].icon [k], iTween.Hash ("position", arrIcon [i].trans [k].position, "time", 0.2f, "easetype", iTween.EaseType.easeOutBounce));
 			yield return new WaitForSeconds (0.16f);
 		}
-		// oldSTT changes only after every icon has started rising.
-		oldSTT = i;
 	}
 
 	/// <summary>

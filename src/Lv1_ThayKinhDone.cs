@@ -42,7 +42,7 @@ public class Lv1_ThayKinhDone : MonoBehaviour
 
     public void TestComplete()
     {
-        num = 5;
+        num = 3;
         CheckSuccess(3);
     }
     public void CheckSuccess(int  i)

@@ -114,10 +114,8 @@ public class Lv2_GM_Popup : MonoBehaviour {
 			AudioManager.ins.HoanThanhAction ();
 			for (int i = 0; i < particle.Length; i++) {
 				particle [i].SetActive (true);
-				// Started once per particle, so several end sequences run at the same time when
-				// there is more than one particle.
-				StartCoroutine (_end ());
 			}
+			StartCoroutine (_end ());
 		} else {
 			AudioManager.ins.PlayMusic ("done", 0);
 			// Not set on the sixth fill, which goes straight to the ending.

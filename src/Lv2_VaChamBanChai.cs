@@ -130,8 +130,6 @@ public class Lv2_VaChamBanChai : MonoBehaviour {
 	}
 
 	IEnumerator _DoneBanChai(){
-		// Cleared again so the cup's trigger passes the !isDone check in OnTriggerEnter2D.
-		isDone = false;
 		AudioManager.ins.PlayMusic ("done", 0);
 		yield return new WaitForSeconds (0.5f);
 		iTween.MoveTo(
@@ -153,6 +151,9 @@ public class Lv2_VaChamBanChai : MonoBehaviour {
 			)
 		);
 		AudioManager.ins.PlayMusic ("ui", 2);
+		// Cleared again so the cup's trigger passes the !isDone check in OnTriggerEnter2D; not
+		// before, as the brush still touches the mouth while it flies off.
+		isDone = false;
 		// The cup becomes draggable only after brushing finishes.
 		coc_nuoc.GetComponent<Lv2_KeoCocNuoc>().enabled = true;
 		helpItemCocNuoc.SetActive (true);

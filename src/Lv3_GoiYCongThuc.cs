@@ -170,7 +170,7 @@ public class Lv3_GoiYCongThuc : MonoBehaviour
             AudioManager.ins.PlaySingleLoop("effect", 6);
             particle_dd_xinh_to[mau_sinh_to].SetActive(true);
             nuoc_sinh_to.GetComponent<SpriteRenderer>().sprite = sp_dd_sinh_to[mau_sinh_to];
-            iTween.ColorTo(nuoc_sinh_to, iTween.Hash("a", 255, "time", 4f));
+            iTween.ColorTo(nuoc_sinh_to, iTween.Hash("a", 1, "time", 4f));
             StartCoroutine(WaitBackMayXay());
         }
     }

@@ -21,25 +21,25 @@ public class Lv3_VanChamMayXay : MonoBehaviour {
 			{
                 AudioManager.ins.PlaySingle("effect", 0, false);
 				k = col.gameObject.GetComponent<Lv3_KeoHoaQua>().stt;
+				scale = new Vector3(0.55f,0.55f,0.55f);
 				col.gameObject.GetComponent<Lv3_KeoHoaQua>().enabled = false;
 			}
 			else
 			{
 				k = col.gameObject.GetComponent<Lv3_GotXongBT>().stt;
-				// scale is a field that is not reset, so every later drop also shrinks to 0.25.
 				scale = new Vector3(0.25f,0.25f,0.25f);
 			}
             iTween.MoveTo (col.gameObject,iTween.Hash("position",pos_icon [k].position, "time", 0.5f, "easetype", iTween.EaseType.linear));
             iTween.RotateTo (col.gameObject,iTween.Hash("rotation",new Vector3(0,0,720), "time", 0.5f, "easetype", iTween.EaseType.linear));
             iTween.ScaleTo (col.gameObject,iTween.Hash("scale",scale, "time", 0.6f, "easetype", iTween.EaseType.linear));
 			particle.SetActive(true);
-			StartCoroutine(checkDone());
+			StartCoroutine(checkDone(k));
 		}
 	}
 
-	IEnumerator checkDone()
+	IEnumerator checkDone(int k)
 	{
-		// Reports once the 0.6 s scale tween has finished.
+		// Reports once the 0.6 s scale tween has finished, with this drop's own slot.
 		yield return new WaitForSeconds(0.6f);
 		particle.SetActive (false);
 		Lv3_GoiYCongThuc.ins.checkCongThuc (k);

@@ -18,7 +18,7 @@ public class Lv4_GoBuaBT : MonoBehaviour {
 		action_bua.SetActive (true);
 		icon_bua.GetComponent<Animation> ().Play ("Food");
         iTween.ColorTo (icon_bua,iTween.Hash("a",0, "time", 1.5f));
-        iTween.ColorTo (action_bua, iTween.Hash ("a", 255, "time", 1.5f));
+        iTween.ColorTo (action_bua, iTween.Hash ("a", 1, "time", 1.5f));
 		this.gameObject.GetComponent<Collider2D> ().enabled = false;
 	}
 }

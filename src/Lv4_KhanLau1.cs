@@ -109,7 +109,7 @@ public class Lv4_KhanLau1 : CanHold
 
     public void TestComplete()
     {
-        num = 5;
+        num = 3;
         checkSuccess(3);
     }
 

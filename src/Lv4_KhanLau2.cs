@@ -106,7 +106,7 @@ public class Lv4_KhanLau2 : CanHold
 
     public void TestComplete()
     {
-        num = 5;
+        num = 1;
         checkSuccess(3);
     }
 

@@ -58,7 +58,7 @@ public class Lv4_TuaVit : CanHold
 
     public void TestComplete()
     {
-        num = 5;
+        num = 0;
         checkSuccess(3);
     }
     public void checkSuccess(int t)

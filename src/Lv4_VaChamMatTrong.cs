@@ -33,6 +33,7 @@ public class Lv4_VaChamMatTrong : MonoBehaviour
             helpUI.SetActive(true);
             helpUI.GetComponent<SpriteRenderer>().enabled = false;
             ControlHelp.ins.Move("UI",1);
+            StartCoroutine(_waitComplete());
         }
 	}
 

@@ -74,7 +74,7 @@ public class Lv4_XitNuoc : CanHold {
 	}
 
 	public void TestComplete(){
-		num = 5;
+		num = 1;
 		checkSuccess(3);
 	}
 

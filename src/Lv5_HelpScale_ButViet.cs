@@ -77,11 +77,16 @@ public class Lv5_HelpScale_ButViet : MonoBehaviour
     public void checkDone (int i)
     {
         isDone[i] = true;
+        // The pulse leaves this target and picks another at its next step; none left ends it.
+        myAL.Remove (i);
+        rm = i;
+        isChange = true;
 
         for (int j = 0; j < isDone.Length; j++)
         {
             item[j].GetComponent<Animation> ().Stop ();
         }
+        chan_dung[nv].GetComponent<Animation> ().Stop ();
 
         // Plays the hint on the lowest slot not yet done; i must be 0 to 3.
         for (int k = 0; k < isDone.Length; k++)

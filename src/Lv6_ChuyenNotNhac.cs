@@ -11,6 +11,9 @@ public class Lv6_ChuyenNotNhac : MonoBehaviour
     public static Lv6_ChuyenNotNhac ins;
     int i;
     int vt;
+    // Notes sent for and notes moved up; a second call can come before the first note is placed.
+    int n;
+    int m;
     void Start ()
     {
         ins = this;    
@@ -18,25 +21,30 @@ public class Lv6_ChuyenNotNhac : MonoBehaviour
 
     public void DiChuyen (int v_t)
     {
-        // i counts placed notes; calls after the last one is placed do nothing.
-        if (i < not_nhac.Length)
+        // i counts placed notes, n the notes sent for; calls after the last one is sent do nothing.
+        if (n < not_nhac.Length)
         {
             vt = v_t;
+            // Each note keeps its own slot until it is placed.
+            not_nhac[n].GetComponent<Lv6_KeoNotNhac> ().vt = vt;
             // Snaps to trans_start[vt] in 0.01 s, then bounces to trans_end[vt] over 0.8 s.
-            iTween.MoveTo (not_nhac[i], iTween.Hash ("position", trans_start[vt].position, "time", 0.01f, "easetype", iTween.EaseType.linear));
+            iTween.MoveTo (not_nhac[n], iTween.Hash ("position", trans_start[vt].position, "time", 0.01f, "easetype", iTween.EaseType.linear));
+            n++;
             Invoke ("_move", 0.01f);
         }
     }    
 
     void _move ()
     {
-        iTween.MoveTo (not_nhac[i], iTween.Hash ("position", trans_end[vt].position, "time", 0.8f, "easetype", iTween.EaseType.easeInOutBounce));
+        iTween.MoveTo (not_nhac[m], iTween.Hash ("position", trans_end[not_nhac[m].GetComponent<Lv6_KeoNotNhac> ().vt].position, "time", 0.8f, "easetype", iTween.EaseType.easeInOutBounce));
+        m++;
         Invoke ("_setScript", 0.8f);
     }
 
     void _setScript ()
     {
         // Hands the slot to the note's drag script and picks the icon sprite by the note's stt.
+        vt = not_nhac[i].GetComponent<Lv6_KeoNotNhac> ().vt;
         not_nhac[i].GetComponent<Lv6_KeoNotNhac> ().originPos = trans_end[vt];
         not_nhac[i].GetComponent<Lv6_KeoNotNhac> ().vt = vt;
         not_nhac[i].GetComponent<Lv6_KeoNotNhac> ().icon = icon[vt];

@@ -18,6 +18,8 @@ public class Lv7_Button_Dap_Tui_Chuom : MonoBehaviour {
 	/// Each Invoke delay matches the tween before it: 1 s to move, then 2 s for the fade.
 	/// </summary>
 	void OnMouseDown() {
+		// One tap runs the sequence once; the pack takes no more taps.
+		GetComponent<Collider2D> ().enabled = false;
 		AudioManager.ins.PlayMusic ("ui");
 		hideHelpItem.SetActive (false);
 		iTween.MoveTo (gameObject, iTween.Hash ("position", trans.position, "time", 1f, "easetype", iTween.EaseType.linear));

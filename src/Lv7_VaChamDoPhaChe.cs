@@ -121,7 +121,7 @@ public class Lv7_VaChamDoPhaChe : MonoBehaviour {
 			GetComponent<Collider2D> ().enabled = false;
 			help_lac_binh.SetActive (false);
 			GetComponent<Animator> ().enabled = true;
-			iTween.ColorTo (dung_dich_siro, iTween.Hash ("a", 255, "time", 2.5f));
+			iTween.ColorTo (dung_dich_siro, iTween.Hash ("a", 1, "time", 2.5f));
 			StartCoroutine (_EndPhaSiro ());
 		} else if (done_2) {
 			GetComponent<Collider2D> ().enabled = false;
@@ -160,10 +160,10 @@ public class Lv7_VaChamDoPhaChe : MonoBehaviour {
 		AudioManager.ins.PlaySingleLoop ("effect", 6);
 		particle_siro.SetActive (true);
 		iTween.ColorTo (coc[0], iTween.Hash ("a", 0, "time", 1.5f));
-		iTween.ColorTo (coc[1], iTween.Hash ("a", 255, "time", 1.5f));
+		iTween.ColorTo (coc[1], iTween.Hash ("a", 1, "time", 1.5f));
 		yield return new WaitForSeconds (1.5f);
 		iTween.ColorTo (coc[1], iTween.Hash ("a", 0, "time", 1.5f));
-		iTween.ColorTo (coc[2], iTween.Hash ("a", 255, "time", 1.5f));
+		iTween.ColorTo (coc[2], iTween.Hash ("a", 1, "time", 1.5f));
 		yield return new WaitForSeconds (1.5f);
 		AudioManager.ins.StopSingle ("effect", 6);
 		AudioManager.ins.PlayMusic ("done");

@@ -116,4 +116,30 @@ public class Level10Tests {
 		Assert.True(game.tick.activeSelf);
 		Assert.True(game.bg_popup.activeSelf);
 	}
+
+	[Fact]
+	public void A_basket_category_tapped_while_another_rises_lowers_that_one() {
+		Play.Camera();
+		Level.Audio();
+		var gm = Play.Obj("LangHoa_GM").AddComponent<Lv10_LangHoa_GM>();
+		gm.hop_duoi = Play.Obj("hop_duoi", 0, -6);
+		gm.trans_hop_duoi = Play.At(0, -4);
+		gm.arrIcon = new Lv10_ArrIcon[2];
+		var left = new GameObject[2];
+		for (int g = 0; g < 2; g++) {
+			gm.arrIcon[g] = Play.Obj("group" + g).AddComponent<Lv10_ArrIcon>();
+			gm.arrIcon[g].icon = new[] { Play.Obj("icon", 2 * g, -3), Play.Obj("icon", 2 * g + 1, -3) };
+			gm.arrIcon[g].trans = new[] { Play.At(2 * g, -1), Play.At(2 * g + 1, -1) };
+			left[g] = Button("left" + g, new Vector3(-6, 2 * g, 0), true);
+			left[g].AddComponent<Animation>();
+			left[g].AddComponent<Lv10_Button_LH_LeftIcon>().stt = g;
+		}
+		Host.Frame();
+		Host.Tap(left[0]);
+		Host.Run(0.2f);
+		Host.Tap(left[1]);
+		Host.Run(2);
+		Assert.All(gm.arrIcon[0].icon, icon => Assert.Equal(-3, icon.transform.position.y, 3));
+		Assert.All(gm.arrIcon[1].icon, icon => Assert.Equal(-1, icon.transform.position.y, 3));
+	}
 }

@@ -117,9 +117,15 @@ public class Level2Tests {
 		Host.Tap(tube);
 		Host.Run(4.5f);
 		Assert.True(bk.helpUI.activeSelf);
-		Hold(brush, mouth.transform.position, 4);
-		Assert.True(m.particle_done.activeSelf);
-		Host.Run(1.5f);
+		Host.MouseDown(brush.transform.position);
+		Host.Frame();
+		Host.MouseMove(mouth.transform.position);
+		for (int i = 0; i < 300 && !m.particle_done.activeSelf; i++) Host.Frame();
+		// Brushed once, though the brush still touches the mouth as it flies off: the cup comes in once.
+		Host.Run(1.35f);
+		Assert.Equal(m.trans_coc_nuoc[0].position, cup.transform.position);
+		Host.MouseUp();
+		Host.Run(0.2f);
 		Host.Drag(cup, mouth.transform.position);
 		Host.Run(4);
 		Assert.Same(m.coc_nuoc_done, cup.GetComponent<SpriteRenderer>().sprite);

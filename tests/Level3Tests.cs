@@ -122,11 +122,13 @@ public class Level3Tests {
 		int Fruit(int slot) => Array.IndexOf(g.hoa_qua_sp, g.icon[slot].GetComponent<SpriteRenderer>().sprite);
 		Assert.Equal(3, g.item_hoa_qua.Count(Lit));
 		// The recipe's last fruit first: the hint stays on the first missing one.
-		foreach (int slot in new[] { 2, 0, 1 }) {
-			Host.Drag(g.item_hoa_qua[Fruit(slot)], blender.transform.position);
-			Host.Run(1);
-			if (slot == 2) Assert.Equal(HintAt(hand, 3, Fruit(0)), hand.transform.position);
-		}
+		Host.Drag(g.item_hoa_qua[Fruit(2)], blender.transform.position);
+		Host.Run(1);
+		Assert.Equal(HintAt(hand, 3, Fruit(0)), hand.transform.position);
+		// The other two dropped in quick succession: each is counted for its own slot.
+		Host.Drag(g.item_hoa_qua[Fruit(0)], blender.transform.position, 0.2f);
+		Host.Drag(g.item_hoa_qua[Fruit(1)], blender.transform.position, 0.2f);
+		Host.Run(1);
 		Host.Tap(lid);
 		Host.Run(2.2f);
 		Host.Tap(button);

@@ -92,7 +92,8 @@ public class Level6Tests {
 		for (int k = 0; k < 9; k++) {
 			Host.Drag(s.notes[k].gameObject, Lb.Pos(s.slots[k]));
 			Assert.False(s.notes[k].gameObject.activeSelf);
-			Host.Run(1f);
+			// The second note follows the first at once: each new note still comes to its own place.
+			if (k > 0) Host.Run(1f);
 		}
 		Assert.True(s.tick.activeSelf);
 		Assert.Equal(7, PlayerPrefs.GetInt("lv"));

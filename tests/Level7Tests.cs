@@ -90,11 +90,15 @@ public class Level7Tests {
 		Host.Tap(l.lid);
 		Host.Run(1.3f);
 		Host.Tap(l.squeeze);
-		Host.Run(3.1f);
+		Host.Run(0.5f);
+		// A second tap while the pack works does not run it again.
+		Host.Tap(l.squeeze);
+		Host.Run(2.6f);
 		Assert.Equal(0f, l.fever.color.a);
 
 		Host.Tap(l.medIcon);
 		Host.Run(1.6f);
+		Assert.False(l.medIcon.GetComponent<Collider2D>().enabled);
 		Assert.All(l.hints, h => Assert.True(h.activeSelf));
 		foreach (var item in l.items) {
 			Host.Drag(item.gameObject, Lb.Pos(l.bottle));

@@ -121,6 +121,7 @@ public class Level2Tests {
 		Host.Frame();
 		Host.MouseMove(mouth.transform.position);
 		for (int i = 0; i < 300 && !m.particle_done.activeSelf; i++) Host.Frame();
+		Assert.True(m.particle_done.activeSelf);
 		// Brushed once, though the brush still touches the mouth as it flies off: the cup comes in once.
 		Host.Run(1.35f);
 		Assert.Equal(m.trans_coc_nuoc[0].position, cup.transform.position);

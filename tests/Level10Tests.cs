@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 17: the trophy's last piece and the basket's done tick unlock the judges, the judges the camera, the photo ends the level.</summary>
+/// <summary>Level 10, the contest: the trophy's last piece and the basket's done tick unlock the judges, the judges the camera, the photo ends the level.</summary>
 public class Level10Tests {
 	public Level10Tests() { Host.Reset(); }
 

@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 using static Play;
 
-/// <summary>Level 1, car repair (job 8): the whole level by player moves, then the rules its step
+/// <summary>Level 1, car repair: the whole level by player moves, then the rules its step
 /// keepers rest on.</summary>
 public class Level1Tests {
 	// ---- what the scene would hold ----

@@ -199,7 +199,7 @@ public class Level3Tests {
 		Assert.True(lf.nextIcon[1].GetComponent<Animation>().IsPlaying("HelpItem_1"));
 	}
 
-	/// <summary>Issue 6: the peeling hint (Lv1_HelpGotHoaQua) runs between its two markers' heights, not their x.</summary>
+	/// <summary>The peeling hint (Lv1_HelpGotHoaQua) runs between its two markers' heights, not their x.</summary>
 	[Fact]
 	public void The_peeling_hint_runs_between_its_markers_heights() {
 		var hint = Obj("peel_hint", 3, 0, typeof(SpriteRenderer));

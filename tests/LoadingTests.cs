@@ -5,7 +5,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>The Loading scene (job 4): Loadings' three cases, Loading's bar, Button_NextScene.</summary>
+/// <summary>The Loading scene: Loadings' three cases, Loading's bar, Button_NextScene.</summary>
 public class LoadingTests {
 	// Each test is a fresh run of the game, so no interstitial has been shown yet.
 	public LoadingTests() {
@@ -15,7 +15,7 @@ public class LoadingTests {
 
 	int adsBefore;
 
-	// Home held the persistent "LoadAdsApp" (its fetch is job 1's; here its values are set) and
+	// Home held the persistent "LoadAdsApp" (RemotePolicyTests cover its fetch; here its values are set) and
 	// MyAdsManager; Play then loads "Loading", whose scene holds "ImageLoad" and Loadings.
 	void PlayToLoading(int useCase, int loadTime, int showTime) {
 		var policy = Play.Obj("LoadAdsApp").AddComponent<LoadRemotePolicy>();

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>The shared mechanics (job 7 a to d) and AudioManager's sound switch.</summary>
+/// <summary>The shared mechanics (drag, tool strip, erase and fill, sprite choice) and AudioManager's sound switch.</summary>
 public class MechanicsTests {
 	public MechanicsTests() { Host.Reset(); }
 

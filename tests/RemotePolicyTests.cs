@@ -2,7 +2,7 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 1: the persistent "LoadAdsApp" object fetches the two configs and the privacy button and policy popup follow them.</summary>
+/// <summary>The persistent "LoadAdsApp" object fetches the two configs and the privacy button and policy popup follow them.</summary>
 public class RemotePolicyTests {
 	public RemotePolicyTests() { Host.Reset(); }
 

@@ -2,7 +2,7 @@ using GoogleMobileAds.Api;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Ads and links, Home, Map and the level finish (jobs 2, 3, 5, 6).</summary>
+/// <summary>Ads and links, Home, Map and the level finish.</summary>
 public class ScreensTests {
 	public ScreensTests() { Host.Reset(); }
 

@@ -45,9 +45,9 @@ public class Lv4_GoBua : MonoBehaviour {
         Holoville.HOTween.TweenParms tp = new Holoville.HOTween.TweenParms ();
 		if (stt == 0) //cang ra
         {
-            tp.Prop ("position", new Vector3 (action_1 [num].position.x, action_1 [num].position.y, action_1 [num].position.z));
+            tp.Prop ("position", action_1 [num].position);
 		} else { //thu vao
-            tp.Prop("position", new Vector3 (action_2 [num].position.x, action_2 [num].position.y, action_2 [num].position.z));
+            tp.Prop("position", action_2 [num].position);
 		}
 		if (num <= 3) {
 			tp.OnComplete(_end);

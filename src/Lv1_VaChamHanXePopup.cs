@@ -37,7 +37,7 @@ public class Lv1_VaChamHanXePopup : MonoBehaviour
         {
             for (int i = 0; i < hideObj.Length; i++)
             {
-                Renderer ren = hideObj[i].gameObject.GetComponent<Renderer>();
+                Renderer ren = hideObj[i].GetComponent<Renderer>();
                 if (ren.material.color.a <= 0.0f)
                 {
                   

@@ -43,7 +43,7 @@ public class Lv1_VaChamSon : MonoBehaviour
                 particle.SetActive(true);
                 // The particle is destroyed only if it reports not alive right after it is
                 // activated.
-                if (particle.gameObject.GetComponent<ParticleSystem>().IsAlive() == false) 
+                if (particle.GetComponent<ParticleSystem>().IsAlive() == false) 
                 {
                     Destroy(particle);
                 }

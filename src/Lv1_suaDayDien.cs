@@ -23,7 +23,7 @@ public class Lv1_suaDayDien : MonoBehaviour
     void OnMouseDown()
     {
         gameObject.GetComponent<Animation>().Play();
-        complete.gameObject.GetComponent<Animation>().Play();
+        complete.GetComponent<Animation>().Play();
         // Nothing guards this, so every click starts another delayed report.
         StartCoroutine(WaitSuccess());
         for (int i = 0; i < particle.Length; i++)

@@ -11,7 +11,7 @@ public class Lv2_KeoNuocHoa : CanHold {
 
 	Renderer ren;
 	/// <summary>
-	/// Never set in the code shown, so EndMove always replays the icon animation.
+	/// Never set, so EndMove always replays the icon animation.
 	/// </summary>
 	bool isDone;
 

@@ -97,11 +97,10 @@ public class Lv3_GoiYCongThuc : MonoBehaviour
     {
         check++;
         HelpItem.SetActive(true);
-        int a = arr_num_cur.IndexOf(t);
-        arr_num_cur.RemoveAt(a);
+        arr_num_cur.RemoveAt(arr_num_cur.IndexOf(t));
         if (check < 3)
         {
-            CurHelp.ins.ShowHelp(3, (int)arr_cur[(int)arr_num_cur[0]]);
+            CurHelp.ins.ShowHelp(3, arr_cur[(int)arr_num_cur[0]]);
 
         }
         else

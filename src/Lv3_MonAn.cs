@@ -55,8 +55,8 @@ public class Lv3_MonAn : MonoBehaviour
         {
             cur_nv = 0;
             cur_f = 0;
-            k_nv = myAL_NV.IndexOf((int)myAL_NV[cur_nv]);
-            k_f = myAL_food.IndexOf((int)myAL_food[cur_nv]);
+            k_nv = myAL_NV.IndexOf(myAL_NV[cur_nv]);
+            k_f = myAL_food.IndexOf(myAL_food[cur_nv]);
         }
         // This is captured before RemoveAt shifts the list; RunAnimation and CheckSuccess use it.
         old_nv = (int)myAL_NV[cur_nv];

@@ -17,6 +17,6 @@ public class Lv3_RanDomDiaLog : MonoBehaviour
     void Update ()
     {
         r = Random.Range(0, 5);
-        gameObject.transform.position = posDialog[r].transform.position;
+        gameObject.transform.position = posDialog[r].position;
 	}
 }

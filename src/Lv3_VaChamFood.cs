@@ -18,7 +18,7 @@ public class Lv3_VaChamFood : MonoBehaviour {
 			particle.SetActive (true);
 			foodItem.SetActive (false);
 			// Swaps the target to its filled sprite before reporting stt to the level.
-			food.gameObject.GetComponent<SpriteRenderer> ().sprite = sp;
+			food.GetComponent<SpriteRenderer> ().sprite = sp;
 			Lv3_Food.ins.CheckSuccess (stt);
 		}
 	}

@@ -52,7 +52,7 @@ public class Lv5_GM_ChuyenCanh : MonoBehaviour
         yield return new WaitForSeconds (0.4f);
         AudioManager.ins.PlaySingle ("ui", 1, false);
         yield return new WaitForSeconds (0.1f);
-        iTween.MoveTo (UI_TrangPhuc, iTween.Hash ("position", trans_ui_trangphuc.transform.position, "time", 0.5f, "easetype", iTween.EaseType.easeInOutBack));
+        iTween.MoveTo (UI_TrangPhuc, iTween.Hash ("position", trans_ui_trangphuc.position, "time", 0.5f, "easetype", iTween.EaseType.easeInOutBack));
         yield return new WaitForSeconds (0.2f);
         AudioManager.ins.PlaySingle ("ui", 1, false);
     }
@@ -79,7 +79,7 @@ public class Lv5_GM_ChuyenCanh : MonoBehaviour
     {
         AudioManager.ins.PlayMusic ("effect", 0);
         bg_popup.SetActive (true);
-        iTween.MoveTo (UI_Anh_The, iTween.Hash ("position", trans_ui_the.transform.position, "time", 0.5f, "easetype", iTween.EaseType.easeInOutBack));
+        iTween.MoveTo (UI_Anh_The, iTween.Hash ("position", trans_ui_the.position, "time", 0.5f, "easetype", iTween.EaseType.easeInOutBack));
         popup_Anh_the.SetActive (true);
     }
 }

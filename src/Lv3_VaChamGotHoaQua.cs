@@ -22,8 +22,8 @@ public class Lv3_VaChamGotHoaQua : MonoBehaviour {
 			// The position is set on the loaded prefab asset, so Instantiate spawns the copy at
 			// the hit point. The copy is destroyed after 1.5 s.
 			gotqua.transform.position = col.gameObject.transform.position;
-			GameObject b = Instantiate(gotqua);
-			Destroy (b, 1.5f);
+			GameObject copy = Instantiate(gotqua);
+			Destroy (copy, 1.5f);
 
 			if (this.gameObject.GetComponent<Image> ().fillAmount <= 0) 
 			{

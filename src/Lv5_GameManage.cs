@@ -92,8 +92,8 @@ public class Lv5_GameManage : MonoBehaviour
 
         insParticle[t].transform.position = particle[t].transform.position;
 
-        GameObject a = Instantiate (insParticle[t]);
-        Destroy (a, 1f);
+        GameObject particleCopy = Instantiate (insParticle[t]);
+        Destroy (particleCopy, 1f);
 
         Destroy (obj);
         isAction = true;

@@ -39,8 +39,8 @@ public class Lv8_VaChamChiaKhoa : MonoBehaviour {
             // The particle template is moved to this object before it is cloned, so the clone
             // spawns here.
             particle.transform.position = gameObject.transform.position;
-            GameObject temp1 = Instantiate(particle);
-            Destroy(temp1, 2);
+            GameObject particleCopy = Instantiate(particle);
+            Destroy(particleCopy, 2);
 
             if (num == 2)
             {

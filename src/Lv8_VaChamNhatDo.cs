@@ -23,11 +23,11 @@ public class Lv8_VaChamNhatDo : MonoBehaviour {
                 AudioManager.ins.PlayMusic("done",0);
                 helpItem.SetActive(false);
                 particle.transform.position = gameObject.transform.position;
-                GameObject temp2 = Instantiate(particle);
+                GameObject particleCopy = Instantiate(particle);
                 // Each accepted item also advances the scroll view one screen.
                 scroll.GetComponent<ScrollSnap>().NextScreen();
                 Destroy(col.gameObject);
-                Destroy(temp2, 2);
+                Destroy(particleCopy, 2);
                 Done();
             }
         }

@@ -54,8 +54,8 @@ public class Lv10_LangHoa_Item : MonoBehaviour {
 		obj [stt].SetActive (true);
 		// The template is moved first so that its copy appears at the chosen variant.
 		particle[(int)lh].transform.position =obj [stt].transform.position ;
-		GameObject zz = Instantiate (particle [(int)lh]) as GameObject;
-		Destroy (zz, 2f);
+		GameObject particleCopy = Instantiate (particle [(int)lh]) as GameObject;
+		Destroy (particleCopy, 2f);
 
 		Invoke ("_CheckDone",0.3f);
 	}

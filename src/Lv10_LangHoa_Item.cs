@@ -54,7 +54,7 @@ public class Lv10_LangHoa_Item : MonoBehaviour {
 		obj [stt].SetActive (true);
 		// The template is moved first so that its copy appears at the chosen variant.
 		particle[(int)lh].transform.position =obj [stt].transform.position ;
-		GameObject particleCopy = Instantiate (particle [(int)lh]) as GameObject;
+		GameObject particleCopy = Instantiate (particle [(int)lh]);
 		Destroy (particleCopy, 2f);
 
 		Invoke ("_CheckDone",0.3f);

@@ -42,12 +42,12 @@ public class ControlHelp : MonoBehaviour {
 		if(!is_Move)
 		{
 		is_Start = true;
-		Holoville.HOTween.TweenParms	sxt  = new Holoville.HOTween.TweenParms ();
-		sxt.Prop ("position", new Vector3 (cur_pos_end, transform.position.y, transform.position.z));
+		Holoville.HOTween.TweenParms	parms  = new Holoville.HOTween.TweenParms ();
+		parms.Prop ("position", new Vector3 (cur_pos_end, transform.position.y, transform.position.z));
 		
-			sxt.OnComplete (_end);
+			parms.OnComplete (_end);
 
-		Holoville.HOTween.HOTween.To (transform, 1f, sxt);
+		Holoville.HOTween.HOTween.To (transform, 1f, parms);
 		}else
 		{
 			_move();
@@ -59,12 +59,12 @@ public class ControlHelp : MonoBehaviour {
 		if(!is_Move)
 		{
 		is_Start = false;
-		Holoville.HOTween.TweenParms	sxt  = new Holoville.HOTween.TweenParms ();
-		sxt.Prop ("position", new Vector3 (cur_pos_start, transform.position.y, transform.position.z));
+		Holoville.HOTween.TweenParms	parms  = new Holoville.HOTween.TweenParms ();
+		parms.Prop ("position", new Vector3 (cur_pos_start, transform.position.y, transform.position.z));
 		
-			sxt.OnComplete (_start);
+			parms.OnComplete (_start);
 		
-		Holoville.HOTween.HOTween.To (transform, 1f, sxt);
+		Holoville.HOTween.HOTween.To (transform, 1f, parms);
 		}else
 		{
 			_move();
@@ -76,13 +76,13 @@ public class ControlHelp : MonoBehaviour {
 		is_Start = true;
 		is_Move = false;
 
-		Holoville.HOTween.TweenParms sxt  = new Holoville.HOTween.TweenParms ();
+		Holoville.HOTween.TweenParms parms  = new Holoville.HOTween.TweenParms ();
 		// Jumps at once (duration 0) to the target's height while keeping the old x.
-		sxt.Prop ("position", new Vector3 (cur_pos_start, trans_move.position.y, transform.position.z));
+		parms.Prop ("position", new Vector3 (cur_pos_start, trans_move.position.y, transform.position.z));
 		
-		sxt.OnComplete (_OnComplete);
+		parms.OnComplete (_OnComplete);
 		
-		Holoville.HOTween.HOTween.To (transform, 0f, sxt);
+		Holoville.HOTween.HOTween.To (transform, 0f, parms);
 	}
 
 	void _OnComplete()

@@ -157,28 +157,28 @@ public class LoadRemotePolicy : MonoBehaviour {
 		// ad fields, then two image fields.
 		string[] value = data.Split(new string[]{"|"},StringSplitOptions.None);
 		
-		string[] a1 = value[0].Split(new string[]{"="},StringSplitOptions.None);
-		string[] a2 = value[1].Split(new string[]{"="},StringSplitOptions.None);
+		string[] privacyPair = value[0].Split(new string[]{"="},StringSplitOptions.None);
+		string[] policyPair = value[1].Split(new string[]{"="},StringSplitOptions.None);
 		
-//		a3;// caseUse
-//		a4;// loadtime
-//		a5;// showtime
+//		caseToUsePair;// caseUse
+//		loadTimePair;// loadtime
+//		showTimePair;// showtime
 		
-		string[] a3 = value[2].Split(new string[]{"="},StringSplitOptions.None);
-		string[] a4 = value[3].Split(new string[]{"="},StringSplitOptions.None);
-		string[] a5 = value[4].Split(new string[]{"="},StringSplitOptions.None);
+		string[] caseToUsePair = value[2].Split(new string[]{"="},StringSplitOptions.None);
+		string[] loadTimePair = value[3].Split(new string[]{"="},StringSplitOptions.None);
+		string[] showTimePair = value[4].Split(new string[]{"="},StringSplitOptions.None);
 		
 		string switchCase = "on";
 		
 		// int.Parse throws on non-numeric text, which leaves the fields parsed after it unset.
-		caseToUse =int.Parse(a3[1]);
-		loadTime =int.Parse(a4[1]);
-		showTime =int.Parse(a5[1]);
+		caseToUse =int.Parse(caseToUsePair[1]);
+		loadTime =int.Parse(loadTimePair[1]);
+		showTime =int.Parse(showTimePair[1]);
 		
-		string[] tai7 = value[7].Split(new string[]{"="},StringSplitOptions.None);
-		string[] tai8 = value[8].Split(new string[]{"="},StringSplitOptions.None);
+		string[] linkBanner = value[7].Split(new string[]{"="},StringSplitOptions.None);
+		string[] linkImage = value[8].Split(new string[]{"="},StringSplitOptions.None);
 		
-		GameObject.Find("LoadAdsApp").GetComponent<LoadXmlImage>().ParseDataServer(tai8[1],tai7[1]);
+		GameObject.Find("LoadAdsApp").GetComponent<LoadXmlImage>().ParseDataServer(linkImage[1],linkBanner[1]);
 		
 		
 		/*
@@ -200,7 +200,7 @@ public class LoadRemotePolicy : MonoBehaviour {
 		
 		// Only the exact, case-sensitive text "on" switches a flag on; anything else switches it
 		// off.
-		if(a1[1].Equals(switchCase)){
+		if(privacyPair[1].Equals(switchCase)){
 			
 			BtPrivacyShow = ParentsControl.On;
 			
@@ -211,7 +211,7 @@ public class LoadRemotePolicy : MonoBehaviour {
 		
 		
 		
-		if(a2[1].Equals(switchCase)){
+		if(policyPair[1].Equals(switchCase)){
 			
 			PolicyShow = PolicyControl.On;
 			

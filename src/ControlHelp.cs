@@ -89,7 +89,7 @@ public class ControlHelp : MonoBehaviour {
 	{
 		gameObject.GetComponent<SpriteRenderer>().enabled = true;
 		// The bob then continues from the target's x.
-		cur_pos_start = trans_move.transform.position.x;
+		cur_pos_start = trans_move.position.x;
 		cur_pos_end = cur_pos_start + 0.22f;
 		_start ();
 	}

@@ -82,7 +82,7 @@ public class LoadRemotePolicy : MonoBehaviour {
 		// On an error the defaults and the earlier values stay unchanged.
 		if(www.error == null){
 			
-			StringDataJson = www.text.ToString();
+			StringDataJson = www.text;
 			ParseDataServerEnd(StringDataJson);
 			
 		}else{
@@ -141,7 +141,7 @@ public class LoadRemotePolicy : MonoBehaviour {
 		
 		if(www.error == null){
 			
-			StringDataJson = www.text.ToString();
+			StringDataJson = www.text;
 			ParseDataServer(StringDataJson);
 			
 		}else{

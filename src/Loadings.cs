@@ -62,10 +62,10 @@ public class Loadings : MonoBehaviour {
 		canvasPause.SetActive(true);
 		// Speeds the animation so two units of animation fit into loadTime seconds, e.g. loadTime
 		// 4 gives speed 0.5. loadTime 0 makes this a float divide by zero, not an exception.
-		float animationShow = 2f / loadTime;
-		Debug.Log("animationShow "+ animationShow);
+		float animationSpeed = 2f / loadTime;
+		Debug.Log("animationSpeed "+ animationSpeed);
 		
-		GameObject.Find("ImageLoad").GetComponent<Animator>().speed = animationShow;//change speed animator
+		GameObject.Find("ImageLoad").GetComponent<Animator>().speed = animationSpeed;//change speed animator
 		GameObject.Find("ImageLoad").GetComponent<Animator>().enabled = true;
 		
 		InvokeRepeating("loadingCase", 1, 1);
@@ -100,8 +100,8 @@ public class Loadings : MonoBehaviour {
 	
 	private void docase2(){
 		
-		float animationShow = 2f / loadTime;
-		GameObject.Find("ImageLoad").GetComponent<Animator>().speed = animationShow;
+		float animationSpeed = 2f / loadTime;
+		GameObject.Find("ImageLoad").GetComponent<Animator>().speed = animationSpeed;
 		GameObject.Find("ImageLoad").GetComponent<Animator>().enabled = true;
 		
 		// Called once right away, so timeSpend goes from -1 to 0 before the repeating calls.
